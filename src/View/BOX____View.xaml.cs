@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObbeLia.View
+{
+    /// <summary>
+    /// BOX추진공사View.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class BOX추진공사View : UserControl
+    {
+        public BOX추진공사View()
+        {
+            // InitializeComponent builds the XAML layout, so named controls are null before it.
+            InitializeComponent();
+        }
+    }
+}

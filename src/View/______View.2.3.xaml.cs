@@ -1,0 +1,20 @@
+using ObbeLia.ViewModel;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObbeLia.View
+{
+    /// <summary>
+    /// 표준정수공정View.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class 표준정수공정View : UserControl
+    {
+        /// <summary>
+        /// Only loads the XAML layout; this constructor has no other logic.
+        /// </summary>
+        public 표준정수공정View()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using ObbeLia.Helper;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObbeLia.View
+{
+    /// <summary>
+    /// 기존펌프교체View.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class 기존펌프교체View : UserControl
+    {
+        /// <summary>
+        /// Loads only the XAML; any behaviour comes from bindings set in markup.
+        /// </summary>
+        public 기존펌프교체View()
+        {
+            InitializeComponent();
+        }
+    }
+}

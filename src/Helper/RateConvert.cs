@@ -12,7 +12,7 @@ namespace ObbeLia.Helper
         /// Multiplies the surcharge factors named in a comma-separated list, e.g. "A,B" with 1.2
         /// and 1.1 gives 1.32.
         /// </summary>
-        public static double LaborRate(string rateString)
+        public static double LaborRate(this string rateString)
         {
             var defaultRate = 1.0;
 

@@ -18,7 +18,25 @@ namespace ObbeLia.Model
         Green,
         Orange,
         Gray,
-        White
+        White,
+        AliceBlue,
+        Black,
+        Blush,
+        DarkGray,
+        Emphasize,
+        Ivory,
+        Light,
+        LightGray,
+        LightGreen,
+        Magenta,
+        None,
+        Plain,
+        Silver,
+        Sky,
+        Yellow,
+        domin,
+        domin2,
+        domin3
     }
     /// <summary>
     /// Contract for one cost order: Calc fills the items and raises OnReCalculated, Delete raises

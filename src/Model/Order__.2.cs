@@ -7,7 +7,6 @@ using System.Windows;
 using CommonServiceLocator;
 using GalaSoft.MvvmLight.CommandWpf;
 using ObbeLia.Helper;
-using ObbeLia.Model.Base;
 using ObbeLia.Service;
 
 /// <summary>

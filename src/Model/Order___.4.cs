@@ -2,7 +2,6 @@ using CommonServiceLocator;
 using GalaSoft.MvvmLight;
 using ObbeLia.Helper;
 using ObbeLia.Service;
-using ObbeLia.Services;
 using ObbeLia.ViewModel;
 using System;
 using System.Collections.Generic;

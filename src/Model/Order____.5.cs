@@ -105,5 +105,15 @@ namespace ObbeLia.Model
 		{
 			OnDeleted?.Invoke(this, EventArgs.Empty);
 		}
+
+		public void Calc()
+		{
+			throw new NotImplementedException();
+		}
+
+		public string SummaryText(int number = 0)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

@@ -127,6 +127,11 @@ namespace ObbeLia.Model
 			}
 		}
 
+		public void Calc()
+		{
+			throw new NotImplementedException();
+		}
+
 		public void Delete()
 		{
 			// Delete only raises the event; removing this item from any list is up to the

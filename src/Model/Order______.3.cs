@@ -1121,7 +1121,7 @@ namespace ObbeLia.Model
             // index numbers the civil sub-sections as "1.1", "1.2", and so on. Each selected
             // structure takes the next number, so the numbering depends on which units are chosen.
             int index = 1;
-            var labor = LaborRate(할증);
+            var labor = 할증.LaborRate();
             if (시설용량 != null && 시설용량 > 0)
             {
 

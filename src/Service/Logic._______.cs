@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -322,5 +323,45 @@ namespace ObbeLia.Service
             return list;
         }
         #endregion
+
+        public List<OrderItem> 취수펌프장_구조물토공(double 시설용량, string 가시설, double rate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 취수펌프장_구조물공(double 시설용량, bool 말뚝기초, double rate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 취수펌프장_건축(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 취수펌프장_기계(double 시설용량, double 펌프양정)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 취수펌프장_전기(double 시설용량, double 펌프양정, double 인버터개수, double 한전직영비)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 취수펌프장_계측제어(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 침사지_구조물토공(double 시설용량, string 가시설, double laborRate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 침사지_구조물공(double 시설용량, bool 말뚝기초, double laborRate)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

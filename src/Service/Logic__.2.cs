@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObbeLia.Model;
@@ -715,5 +716,15 @@ namespace ObbeLia.Service {
             return tan * (시설용량 - min) + price1;
         }
         #endregion
+
+        public List<OrderItem> 기존구조물철거(string 공종, string 구조물, double 용량, double rate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 기존펌프교체(double 유량, double 양정, double 대수)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DevExpress.Spreadsheet;
 using ObbeLia.Model;
@@ -215,6 +216,36 @@ namespace ObbeLia.Service
         public double MidCalc(double min, double mid, double max, double minQty, double maxQty)
         {
             return ((maxQty - minQty) / (max - min)) * (mid - min) + minQty;
+        }
+
+        public List<OrderItem> 토공(double 시설용량, double 할증비율)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 구조물토공(double 시설용량, string 가시설, double 할증비율)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 구조물공(double 시설용량, bool 말뚝기초, double 할증비율)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 건축(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 기계(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 계측(double 시설용량)
+        {
+            throw new NotImplementedException();
         }
     }
 }

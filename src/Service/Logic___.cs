@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 using ObbeLia.Model;
@@ -230,6 +231,36 @@ namespace ObbeLia.Service
         private double CalcMach2(double 시설용량, double min, double max, double price1, double price2)
         {
             return (price2 - price1) / (max - min) * (시설용량 - min) + price1;
+        }
+
+        public List<OrderItem> 구조물토공(string 종류, double 시설용량, string 가시설, double laborRate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 구조물공(string 종류, double 시설용량, bool 말뚝기초, double laborRate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 건축(string 종류, double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 기계(string 종류, double 시설용량, double 양정)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 전기(double 시설용량, double 양정, double 인버터개수, double 한전직영비)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 계측제어(double 시설용량)
+        {
+            throw new NotImplementedException();
         }
     }
 }

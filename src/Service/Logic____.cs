@@ -1,6 +1,6 @@
+using System;
 using DevExpress.Spreadsheet;
 using ObbeLia.Model;
-using ObbeLia.Properties;
 using System.Collections.Generic;
 
 namespace ObbeLia.Service
@@ -464,5 +464,95 @@ namespace ObbeLia.Service
         }
 
         #endregion
+
+        public List<OrderItem> 개량_토공(double 시설용량, double ratio)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준토공_구조물공(double 시설용량, bool 말뚝기초, double ratio, string column)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> FA_기계(double 시설용량, bool 역세펌프)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void 표준_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준토공(double 시설용량, double labor)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준토공_구조물토공(double 시설용량, string 가시설, double labor, string column)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준_건축(double 시설용량, bool 관리동, bool 창고경비실, bool 약품투입동, bool 염소투입동, bool 탈수기동, bool 주전기실, string 여과, string 고도산화, string 활성탄, string 정수지역세송수펌프, string 여과배출수, string GAC배출수, string 배슬러지)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준_기계(double 시설용량, bool 약품주입, string 소독설비, bool 탈수설비, double 송수펌프양정, string 착수, string 혼화, string 응집침전, string 여과, string 정수지역세송수펌프, string 여과배출수, string GAC배출수, string 배슬러지, string 농축, string 고도산화, string 활성탄)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준_전기(double 시설용량, bool 변전소설비, bool 동력제어설비, bool 건축전기설비, string 정수지역세송수펌프, double 송수펌프양정, double 인버터개수, double 배관길이, double 한전직영비)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 표준_계측제어(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void 완속_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속토공(double 시설용량, double rate)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속토공_구조물토공(double 시설용량, string 가시설, double rate, string column)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속토공_구조물공(double 시설용량, bool 말뚝기초, double rate, string column)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속_건축(double 시설용량, bool 관리동, bool 창고경비실, bool 염소투입동, string 정수지)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속_기계(double 시설용량, double 송수펌프양정, string 소독설비, string 착수, string 침전, string 여과, string 정수지)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속_전기(double 시설용량, bool 변전소설비, bool 동력제어설비, bool 건축전기설비, string 정수지, double 송수펌프양정, double 인버터개수, double 배관길이, double 한전직영비)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<OrderItem> 완속_계측제어(double 시설용량)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

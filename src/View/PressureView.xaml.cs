@@ -1,6 +1,4 @@
 using DevExpress.Xpf.Grid;
-using ObbeLia.ViewModel.BulkViewModel;
-using DevExpress.Data;
 using ObbeLia.Model;
 
 namespace ObbeLia.View

@@ -1,4 +1,3 @@
-using DevExpress.Xpf.Core.ConditionalFormatting;
 using ObbeLia.Helper;
 using ObbeLia.Model;
 using ObbeLia.ViewModel;

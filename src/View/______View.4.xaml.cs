@@ -9,14 +9,9 @@ using ObbeLia.ViewModel;
 using Newtonsoft.Json.Linq;
 using Ionic.Zip;
 
-using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
-using DevExpress.DataAccess.Json;
 
-using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.LayoutControl;
 
 #pragma warning disable 649
 

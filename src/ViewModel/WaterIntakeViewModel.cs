@@ -186,8 +186,8 @@ namespace ObbeLia.ViewModel
                 // by reference against the last element.
                 if (Orders.Last() != order)
                 {
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
                 }
             }
         }
@@ -213,8 +213,8 @@ namespace ObbeLia.ViewModel
                 }
                 if (Orders.Last() != iter)
                 {
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
                 }
             }
         }

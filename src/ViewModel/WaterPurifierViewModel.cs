@@ -181,8 +181,8 @@ namespace ObbeLia.ViewModel
                 }
                 if (Orders.Last() != order)
                 {
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
                 }
             }
         }
@@ -208,8 +208,8 @@ namespace ObbeLia.ViewModel
                 }
                 if (Orders.Last() != iter)
                 {
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
-                    Items.Add(new PrintItem(PrintColors.Total, null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
+                    Items.Add(new PrintItem(PrintColors.Total, (OrderItem)null, ""));
                 }
             }
         }

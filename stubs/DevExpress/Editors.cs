@@ -1,0 +1,96 @@
+// Stand-in for DevExpress.Xpf.Editors (commercial, not served here): a ComboBoxEdit over a WPF
+// ComboBox with the members ObbeLia uses. With CheckedComboBoxStyleSettings it is multi-select:
+// picking an item checks or unchecks it, and EditValueChanged hands on the checked items as a
+// List<object>.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
+
+namespace DevExpress.Xpf.Editors
+{
+    public class ComboBoxEdit : ComboBox
+    {
+        private object _styleSettings;
+
+        public bool ShowSizeGrip { get; set; }
+        public bool IsTextEditable { get => IsEditable; set => IsEditable = value; }
+        public bool ShowCustomItems { get; set; }
+        public string SeparatorString { get; set; } = ", ";
+        public string NullText { get; set; }
+        public string DisplayMember { get => DisplayMemberPath; set => DisplayMemberPath = value; }
+        public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
+        public object EditValue { get; private set; }
+
+        public object StyleSettings
+        {
+            get { return _styleSettings; }
+            set { _styleSettings = value; UpdateEditValue(); }
+        }
+
+        public event EventHandler<EditValueChangedEventArgs> EditValueChanged;
+        public event EventHandler<OpenPopupEventArgs> PopupOpening;
+
+        private bool IsChecked => _styleSettings is CheckedComboBoxStyleSettings;
+
+        public ComboBoxEdit()
+        {
+            SelectedItems.CollectionChanged += (s, e) => UpdateEditValue();
+            DropDownOpened += (s, e) => PopupOpening?.Invoke(this, new OpenPopupEventArgs());
+        }
+
+        public void CancelPopup() => IsDropDownOpen = false;
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (!IsChecked)
+            {
+                SetEditValue(SelectedItem);
+                return;
+            }
+            if (SelectedItem == null) return;
+            var item = SelectedItem;
+            SelectedIndex = -1;
+            if (!SelectedItems.Remove(item)) SelectedItems.Add(item);
+        }
+
+        private void UpdateEditValue()
+        {
+            if (!IsChecked) return;
+            Text = SelectedItems.Any()
+                ? string.Join(SeparatorString, SelectedItems.Select(n => n.GetType().GetProperty(DisplayMemberPath ?? "")?.GetValue(n) ?? n))
+                : NullText;
+            SetEditValue(SelectedItems.ToList());
+        }
+
+        private void SetEditValue(object value)
+        {
+            var old = EditValue;
+            EditValue = value;
+            EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(old, value));
+        }
+    }
+
+    public class CheckedComboBoxStyleSettings
+    {
+    }
+
+    public class EditValueChangedEventArgs : EventArgs
+    {
+        public object OldValue { get; }
+        public object NewValue { get; }
+
+        public EditValueChangedEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+    }
+
+    public class OpenPopupEventArgs : EventArgs
+    {
+    }
+}

@@ -4,10 +4,13 @@ using ObbeLia.Helper;
 using ObbeLia.Service;
 using ObbeLia.ViewModel;
 
+// Themes/Generic.xaml holds the ImageButton style that its DefaultStyleKey asks for.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+
 namespace ObbeLia
 {
     /// <summary>
-    /// Loads the reference data before the main window opens: orders copy their defaults when they
+    /// Loads the reference data, then opens the main window: orders copy their defaults when they
     /// are created.
     /// </summary>
     public partial class App : Application
@@ -18,6 +21,7 @@ namespace ObbeLia
             DirectoryHelper.CheckRequired();
             ServiceLocator.Current.GetInstance<IDbService>().Load();
             ((ViewModelLocator)Resources["Locator"]).Main.LoadDb();
+            new MainWindow().Show();
         }
     }
 }

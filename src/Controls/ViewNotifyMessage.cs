@@ -204,7 +204,7 @@ namespace ObbeLia.Controls
         }
 
         /// <summary>
-        /// Only text containing "/" is split. Each part is matched against RateItems by name, and
+        /// Only text containing "," is split. Each part is matched against RateItems by name, and
         /// parts with no match are skipped. Matches are added to the current selection without
         /// clearing it first.
         /// </summary>
@@ -213,9 +213,9 @@ namespace ObbeLia.Controls
             LaborComboBox owner = d as LaborComboBox;
             if (owner != null)
             {
-                if (e.NewValue != null && e.NewValue.ToString().Contains("/"))
+                if (e.NewValue != null && e.NewValue.ToString().Contains(","))
                 {
-                    string[] splits = e.NewValue.ToString().Split('/');
+                    string[] splits = e.NewValue.ToString().Split(',');
 
                     if (splits.Length > 0)
                     {

@@ -404,7 +404,7 @@ namespace ObbeLia.View
                 {
                     l6.SelectedItem = e.NewItems[0];
                     l6.UpdateLayout();
-                    var uis = VisualTreehelpers.FindVisualChildren<기존구조물철거View>(l6);
+                    var uis = VisualTreehelpers.FindVisualChildren<기존펌프교체View>(l6);
                     if (uis != null && uis.Any(n => n.DataContext == e.NewItems[0]))
                     {
                         var item = uis.First(n => n.DataContext == e.NewItems[0]);

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.Xpf.Editors (commercial, not served here): a ComboBoxEdit over a WPF
 // ComboBox with the members ObbeLia uses. With CheckedComboBoxStyleSettings it is multi-select:
-// picking an item checks or unchecks it, and EditValueChanged hands on the checked items as a
-// List<object>.
+// picking an item checks or unchecks it, the text shows the checked items, and EditValueChanged
+// hands them on as a List<object>.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,18 +16,18 @@ namespace DevExpress.Xpf.Editors
         private object _styleSettings;
 
         public bool ShowSizeGrip { get; set; }
-        public bool IsTextEditable { get => IsEditable; set => IsEditable = value; }
+        public bool IsTextEditable { get => !IsReadOnly; set => IsReadOnly = !value; }
         public bool ShowCustomItems { get; set; }
         public string SeparatorString { get; set; } = ", ";
         public string NullText { get; set; }
         public string DisplayMember { get => DisplayMemberPath; set => DisplayMemberPath = value; }
-        public ObservableCollection<object> SelectedItems { get; } = new ObservableCollection<object>();
+        public ObservableCollection<object> SelectedItems { get; } = new SelectedItemCollection();
         public object EditValue { get; private set; }
 
         public object StyleSettings
         {
             get { return _styleSettings; }
-            set { _styleSettings = value; UpdateEditValue(); }
+            set { _styleSettings = value; IsEditable = IsChecked; UpdateEditValue(); }
         }
 
         public event EventHandler<EditValueChangedEventArgs> EditValueChanged;
@@ -76,6 +76,17 @@ namespace DevExpress.Xpf.Editors
 
     public class CheckedComboBoxStyleSettings
     {
+    }
+
+    /// <summary>
+    /// Holds each checked item once.
+    /// </summary>
+    internal class SelectedItemCollection : ObservableCollection<object>
+    {
+        protected override void InsertItem(int index, object item)
+        {
+            if (!Contains(item)) base.InsertItem(index, item);
+        }
     }
 
     public class EditValueChangedEventArgs : EventArgs

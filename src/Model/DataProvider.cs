@@ -1363,8 +1363,7 @@ namespace ObbeLia.Model
 
 
         /// <summary>
-        /// Name and value differ here. The name "D100mm이하" stores "D100이하" without "mm". This is
-        /// the list's only entry, so the selection is fixed.
+        /// This is the list's only entry, so the selection is fixed.
         /// </summary>
         public List<StringStringItem> 관세척_플러싱
         {
@@ -1372,7 +1371,7 @@ namespace ObbeLia.Model
             {
                 return new List<StringStringItem>()
                 {
-                    new StringStringItem(){ name = "D100mm이하", value = "D100이하"}
+                    new StringStringItem(){ name = "D100mm이하", value = "D100mm이하"}
                 };
             }
         }

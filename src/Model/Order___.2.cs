@@ -127,8 +127,7 @@ namespace ObbeLia.Model
 
         #region 생성자
         /// <summary>
-        /// Defaults come from the pipe cleaning and rehabilitation set. The surcharge takes that
-        /// set's rehabilitation surcharge value.
+        /// Defaults come from the pipe cleaning and rehabilitation set.
         /// </summary>
         public Order관세척()
         {
@@ -140,7 +139,7 @@ namespace ObbeLia.Model
             관세척_구분 = defaultService.관세척및관갱생_기본값.관세척_구분;
             관세척_관경 = defaultService.관세척및관갱생_기본값.관세척_관경;
             관세척_수량 = defaultService.관세척및관갱생_기본값.관세척_수량;
-            할증 = defaultService.관세척및관갱생_기본값.관갱생_할증;
+            할증 = defaultService.관세척및관갱생_기본값.관세척_할증;
         }
 
         #endregion //생성자

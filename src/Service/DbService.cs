@@ -72,6 +72,7 @@ namespace ObbeLia.Service
         public 배수지 배수지 { get; } = new 배수지();
         public 정수시설 정수시설 { get; } = new 정수시설();
         public 관로 관로 { get; } = new 관로();
+        public 기타 기타 { get; } = new 기타();
     }
 
     /// <summary>
@@ -118,6 +119,12 @@ namespace ObbeLia.Service
         public Workbook x관로신설 => Cached("관로신설");
     }
 
+    public class 기타 : WorkbookGroup
+    {
+        public 기타() : base(DirectoryHelper.QtyDirectory, "01-토목", "기타") { }
+        public Workbook x기존구조물철거 => Cached("기존구조물철거");
+    }
+
     public class 건축 : WorkbookGroup
     {
         public 건축() : base(DirectoryHelper.QtyDirectory, "02-건축") { }
@@ -126,6 +133,7 @@ namespace ObbeLia.Service
     public class 기계 : WorkbookGroup
     {
         public 기계() : base(DirectoryHelper.QtyDirectory, "03-기계") { }
+        public Workbook x기존펌프교체 => Cached("기존펌프교체");
     }
 
     public class 전기 : WorkbookGroup

@@ -717,14 +717,64 @@ namespace ObbeLia.Service {
         }
         #endregion
 
+        /// <summary>
+        /// One line per row of the 기존구조물철거 table for this 공종 (and 구조물, where the row names
+        /// one): the catalogue item of column C, with its quantity read at 용량 between the
+        /// reference capacities of row 2, or at the nearest one outside them.
+        /// </summary>
         public List<OrderItem> 기존구조물철거(string 공종, string 구조물, double 용량, double rate)
         {
-            throw new NotImplementedException();
+            var list = new List<OrderItem>();
+            var sheet = db.토목.기타.x기존구조물철거.Worksheets["기존구조물철거"];
+            var columns = new[] { "D", "E", "F", "G", "H" };
+            var capacities = columns.Select(c => sheet.Cells[c + "2"].Value.NumericValue).ToArray();
+            var rowCount = sheet.GetUsedRange().RowCount;
+            for (var i = 3; i <= rowCount; i++)
+            {
+                var row구조물 = sheet.Cells[$"B{i}"].HasData ? sheet.Cells[$"B{i}"].DisplayText.Trim() : string.Empty;
+                if (sheet.Cells[$"A{i}"].DisplayText.Trim() != 공종 || (row구조물 != string.Empty && row구조물 != 구조물))
+                    continue;
+                var quantities = columns.Select(c => sheet.Cells[c + i].Value.NumericValue).ToArray();
+                var k = Array.FindIndex(capacities, n => 용량 <= n);
+                var quantity = k == 0 ? quantities[0]
+                    : k < 0 ? quantities[quantities.Length - 1]
+                    : MidCalc(capacities[k - 1], 용량, capacities[k], quantities[k - 1], quantities[k]);
+                var code = sheet.Cells[$"C{i}"].DisplayText.Trim();
+                list.Add(new OrderItem { Item = qty.Items.Where(n => n.Code == code).FirstOrDefault(), Qty = quantity, 노무비할증 = rate, 제비율 = this.rate.제비율 });
+            }
+            return list;
         }
 
+        /// <summary>
+        /// The purchase and the installation with removal of 대수 pumps, priced per pump from the
+        /// 기존펌프교체 table: by head between the two reference heads of row 2, then by flow between
+        /// the reference flows of column A, or at the nearest one outside them.
+        /// </summary>
         public List<OrderItem> 기존펌프교체(double 유량, double 양정, double 대수)
         {
-            throw new NotImplementedException();
+            var sheet = db.기계.x기존펌프교체.Worksheets["기존펌프교체"];
+            var flows = new List<double>();
+            for (var i = 3; sheet.Cells[$"A{i}"].HasData; i++)
+            {
+                flows.Add(sheet.Cells[$"A{i}"].Value.NumericValue);
+            }
+            // The price of one pump in the column pair low, high at row 3 + index.
+            Func<int, string, string, double> price = (index, low, high) => CalcMach1(양정,
+                sheet.Cells[low + "2"].Value.NumericValue, sheet.Cells[high + "2"].Value.NumericValue,
+                sheet.Cells[low + (index + 3)].Value.NumericValue, sheet.Cells[high + (index + 3)].Value.NumericValue);
+            var k = flows.FindIndex(n => 유량 <= n);
+            Func<string, string, double> byFlow = (low, high) => k == 0 ? price(0, low, high)
+                : k < 0 ? price(flows.Count - 1, low, high)
+                : CalcMach2(유량, flows[k - 1], flows[k], price(k - 1, low, high), price(k, low, high));
+
+            var standard = $"Q={유량:N2}㎥/분, H={양정}m";
+            var 구입비 = byFlow("B", "C");
+            var 설치비 = byFlow("D", "E");
+            return new List<OrderItem>
+            {
+                new OrderItem { Name = "펌프 구입", Standard = standard, Unit = "대", Qty = 대수, Price = 구입비, Amount = 구입비 * 대수 },
+                new OrderItem { Name = "펌프 설치 및 기존펌프 철거", Standard = standard, Unit = "대", Qty = 대수, Price = 설치비, Amount = 설치비 * 대수 }
+            };
         }
     }
 }

@@ -231,9 +231,8 @@ namespace ObbeLia.Model
             {
                 if (인건비포함)
                 {
-                    // order is not advanced here, so the next group is numbered "1." as well.
                     printItems.Add(new PrintItem(PrintColors.Green, String.Format("{0}.", order), tempList[1].Name, "", null, "", null, tempList[1].Amount, null));
-                    printItems.Add(new PrintItem(PrintColors.Orange, String.Format("{0}.1", order), tempList[2].Name, "", tempList[2].Qty, tempList[2].Unit, null, null, "기본인력"));
+                    printItems.Add(new PrintItem(PrintColors.Orange, String.Format("{0}.1", order++), tempList[2].Name, "", tempList[2].Qty, tempList[2].Unit, null, null, "기본인력"));
                 }
             }
             else

@@ -135,69 +135,11 @@ namespace ObbeLia.Service
     }
 
     /// <summary>
-    /// The default inputs of a 고도처리 sheet, as DefaultDbService.Load reads them from 초기값.xlsx.
+    /// The default inputs of a 고도처리 sheet: the same inputs as 급속여과_값, read from their own
+    /// sheet of 초기값.xlsx.
     /// </summary>
-    public class 고도처리_값
+    public class 고도처리_값 : 급속여과_값
     {
-        public double? 시설용량 { get; set; }
-        public double? 풍화암 { get; set; }
-        public double? 연암 { get; set; }
-        public string 부지정지토공 { get; set; }
-        public string 방수종류 { get; set; }
-        public string 할증 { get; set; }
-        public string 착수 { get; set; }
-        public string 착수가시설 { get; set; }
-        public bool 착수말뚝기초 { get; set; }
-        public string 혼화 { get; set; }
-        public string 혼화가시설 { get; set; }
-        public bool 혼화말뚝기초 { get; set; }
-        public string 응집침전 { get; set; }
-        public string 응집침전가시설 { get; set; }
-        public bool 응집침전말뚝기초 { get; set; }
-        public string 여과 { get; set; }
-        public string 여과가시설 { get; set; }
-        public bool 여과말뚝기초 { get; set; }
-        public string 고도산화 { get; set; }
-        public string 고도산화가시설 { get; set; }
-        public bool 고도산화말뚝기초 { get; set; }
-        public string 활성탄 { get; set; }
-        public string 활성탄가시설 { get; set; }
-        public bool 활성탄말뚝기초 { get; set; }
-        public string 정수지역세송수펌프 { get; set; }
-        public string 정수지역세송수펌프가시설 { get; set; }
-        public bool 정수지역세송수펌프말뚝기초 { get; set; }
-        public string 여과배출수 { get; set; }
-        public string 여과배출수가시설 { get; set; }
-        public bool 여과배출수말뚝기초 { get; set; }
-        public string GAC배출수 { get; set; }
-        public string GAC배출수가시설 { get; set; }
-        public bool GAC배출수말뚝기초 { get; set; }
-        public string 배슬러지 { get; set; }
-        public string 배슬러지가시설 { get; set; }
-        public bool 배슬러지말뚝기초 { get; set; }
-        public string 슬러지펌프 { get; set; }
-        public string 슬러지펌프가시설 { get; set; }
-        public bool 슬러지펌프말뚝기초 { get; set; }
-        public string 농축 { get; set; }
-        public string 농축가시설 { get; set; }
-        public bool 농축말뚝기초 { get; set; }
-        public bool 관리동 { get; set; }
-        public bool 창고경비실 { get; set; }
-        public bool 약품투입동 { get; set; }
-        public bool 염소투입동 { get; set; }
-        public bool 탈수기동 { get; set; }
-        public bool 주전기실 { get; set; }
-        public bool 약품주입 { get; set; }
-        public string 소독설비 { get; set; }
-        public bool 탈수설비 { get; set; }
-        public double? 송수펌프양정 { get; set; }
-        public bool 변전소설비 { get; set; }
-        public bool 동력제어설비 { get; set; }
-        public bool 건축전기설비 { get; set; }
-        public double? 인버터개수 { get; set; }
-        public double? 배관길이 { get; set; }
-        public double? 한전직영비 { get; set; }
-        public bool 계측제어설비 { get; set; }
     }
 
     /// <summary>

@@ -22,7 +22,6 @@ namespace DevExpress.Xpf.Editors
         public string NullText { get; set; }
         public string DisplayMember { get => DisplayMemberPath; set => DisplayMemberPath = value; }
         public ObservableCollection<object> SelectedItems { get; } = new SelectedItemCollection();
-        public object EditValue { get; private set; }
 
         public object StyleSettings
         {
@@ -68,9 +67,7 @@ namespace DevExpress.Xpf.Editors
 
         private void SetEditValue(object value)
         {
-            var old = EditValue;
-            EditValue = value;
-            EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(old, value));
+            EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(value));
         }
     }
 
@@ -91,12 +88,10 @@ namespace DevExpress.Xpf.Editors
 
     public class EditValueChangedEventArgs : EventArgs
     {
-        public object OldValue { get; }
         public object NewValue { get; }
 
-        public EditValueChangedEventArgs(object oldValue, object newValue)
+        public EditValueChangedEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
     }

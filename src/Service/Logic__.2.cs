@@ -728,6 +728,7 @@ namespace ObbeLia.Service {
             var sheet = db.토목.기타.x기존구조물철거.Worksheets["기존구조물철거"];
             var columns = new[] { "D", "E", "F", "G", "H" };
             var capacities = columns.Select(c => sheet.Cells[c + "2"].Value.NumericValue).ToArray();
+            var k = Array.FindIndex(capacities, n => 용량 <= n);
             var rowCount = sheet.GetUsedRange().RowCount;
             for (var i = 3; i <= rowCount; i++)
             {
@@ -735,7 +736,6 @@ namespace ObbeLia.Service {
                 if (sheet.Cells[$"A{i}"].DisplayText.Trim() != 공종 || (row구조물 != string.Empty && row구조물 != 구조물))
                     continue;
                 var quantities = columns.Select(c => sheet.Cells[c + i].Value.NumericValue).ToArray();
-                var k = Array.FindIndex(capacities, n => 용량 <= n);
                 var quantity = k == 0 ? quantities[0]
                     : k < 0 ? quantities[quantities.Length - 1]
                     : MidCalc(capacities[k - 1], 용량, capacities[k], quantities[k - 1], quantities[k]);

@@ -204,7 +204,7 @@ namespace ObbeLia.Controls
         }
 
         /// <summary>
-        /// Only text containing "," is split. Each part is matched against RateItems by name, and
+        /// The text is split on ",", so a single name is one part. Each part is matched against RateItems by name, and
         /// parts with no match are skipped. Matches are added to the current selection without
         /// clearing it first.
         /// </summary>
@@ -213,7 +213,7 @@ namespace ObbeLia.Controls
             LaborComboBox owner = d as LaborComboBox;
             if (owner != null)
             {
-                if (e.NewValue != null && e.NewValue.ToString().Contains(","))
+                if (e.NewValue != null)
                 {
                     string[] splits = e.NewValue.ToString().Split(',');
 

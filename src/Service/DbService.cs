@@ -128,12 +128,14 @@ namespace ObbeLia.Service
     public class 건축 : WorkbookGroup
     {
         public 건축() : base(DirectoryHelper.QtyDirectory, "02-건축") { }
+        public Workbook x배수지 => Cached("배수지");
     }
 
     public class 기계 : WorkbookGroup
     {
         public 기계() : base(DirectoryHelper.QtyDirectory, "03-기계") { }
         public Workbook x기존펌프교체 => Cached("기존펌프교체");
+        public Workbook x배수지 => Cached("배수지");
     }
 
     public class 전기 : WorkbookGroup
@@ -144,6 +146,7 @@ namespace ObbeLia.Service
     public class 계측제어 : WorkbookGroup
     {
         public 계측제어() : base(DirectoryHelper.QtyDirectory, "05-계측") { }
+        public Workbook x배수지 => Cached("배수지");
     }
 
     public class 운영비 : WorkbookGroup

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DevExpress.Spreadsheet;
 using ObbeLia.Model;
 
@@ -218,34 +219,60 @@ namespace ObbeLia.Service
             return ((maxQty - minQty) / (max - min)) * (mid - min) + minQty;
         }
 
+        private Worksheet 수량집계 => db.토목.배수지.x배수지.Worksheets["수량집계"];
+
+        /// <summary>
+        /// The twelve site earthwork lines of rows 5 to 16.
+        /// </summary>
         public List<OrderItem> 토공(double 시설용량, double 할증비율)
         {
-            throw new NotImplementedException();
+            var sheet = 수량집계;
+            var items = 수량표.Lines(sheet, qty, rate.제비율, 할증비율, Enumerable.Range(5, 12));
+            수량표.Pick(sheet, 시설용량, s => 토공_fix(sheet, s, items), (s, e, min, max) => 토공_mid(sheet, 시설용량, min, max, s, e, items));
+            return items;
         }
 
+        /// <summary>
+        /// Seven lines from rows 26 to 32 with 가시설 "없음", otherwise eight from rows 36 to 43.
+        /// </summary>
         public List<OrderItem> 구조물토공(double 시설용량, string 가시설, double 할증비율)
         {
-            throw new NotImplementedException();
+            var sheet = 수량집계;
+            var items = 수량표.Lines(sheet, qty, rate.제비율, 할증비율, 가시설 != "없음" ? Enumerable.Range(36, 8) : Enumerable.Range(26, 7));
+            수량표.Pick(sheet, 시설용량, s => 구조물토공_fix(sheet, s, 가시설, items), (s, e, min, max) => 구조물토공_mid(sheet, 시설용량, min, max, s, e, 가시설, items));
+            return items;
         }
 
+        /// <summary>
+        /// The structure lines of rows 47 to 64 (the piles of rows 60 and 61 only with 말뚝기초),
+        /// then 구체배관공 and 기타공 as percentages of their amount.
+        /// </summary>
         public List<OrderItem> 구조물공(double 시설용량, bool 말뚝기초, double 할증비율)
         {
-            throw new NotImplementedException();
+            var sheet = 수량집계;
+            var items = 수량표.Lines(sheet, qty, rate.제비율, 할증비율, Enumerable.Range(47, 18).Where(n => 말뚝기초 || n < 60 || n > 61));
+            수량표.Pick(sheet, 시설용량, s => 구조물공_fix(sheet, s, 말뚝기초, items), (s, e, min, max) => 구조물공_mid(sheet, 시설용량, min, max, s, e, 말뚝기초, items));
+            var amount = items.Sum(n => n.Amount);
+            items.Add(수량표.Percent("구체배관공", rate.배수지.취수펌프장_구체배관공, amount));
+            items.Add(수량표.Percent("기타공", rate.배수지.취수펌프장_기타공, amount));
+            return items;
         }
 
         public List<OrderItem> 건축(double 시설용량)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Priced(db.건축.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
+            items.Add(수량표.Percent("기타공", rate.배수지.건축공사_기타공, items.Sum(n => n.Amount)));
+            return items;
         }
 
         public List<OrderItem> 기계(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.기계.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
         }
 
         public List<OrderItem> 계측(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.계측제어.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
         }
     }
 }

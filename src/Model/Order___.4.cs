@@ -358,9 +358,9 @@ namespace ObbeLia.Model
                 }
                 else if (시설용량 >= 350000 && 시설용량 < 500000)
                 {
-                    // Unlike the capacity setter, this band leaves 인버터개수 unchanged.
                     인버터최대개수 = 7;
                     인버터수정 = true;
+                    인버터개수 = 1;
                 }
                 else if (시설용량 >= 500000 && 시설용량 < 700000)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using ObbeLia.Model;
 using DevExpress.Spreadsheet;
@@ -233,34 +234,67 @@ namespace ObbeLia.Service
             return (price2 - price1) / (max - min) * (시설용량 - min) + price1;
         }
 
+        /// <summary>
+        /// The quantity sheet of the 종류: "인라인", or 흡수정 for any other value, as 토공비율 writes.
+        /// </summary>
+        private Worksheet 수량집계(string 종류) => (종류 == "인라인" ? db.토목.가압장.x인라인가압장 : db.토목.가압장.x흡수정가압장).Worksheets["수량집계"];
+
+        private static string 종류Sheet(string 종류) => 종류 == "인라인" ? "인라인" : "흡수정";
+
+        /// <summary>
+        /// Seven lines from rows 6 to 12 with 가시설 "없음", otherwise eight from rows 16 to 23.
+        /// </summary>
         public List<OrderItem> 구조물토공(string 종류, double 시설용량, string 가시설, double laborRate)
         {
-            throw new NotImplementedException();
+            var sheet = 수량집계(종류);
+            var items = 수량표.Lines(sheet, qty, rate.제비율, laborRate, 가시설 != "없음" ? Enumerable.Range(16, 8) : Enumerable.Range(6, 7));
+            수량표.Pick(sheet, 시설용량, s => 구조물토공_fix(sheet, s, 가시설, items), (s, e, min, max) => 구조물토공_mid(sheet, 시설용량, min, max, s, e, 가시설, items));
+            return items;
         }
 
+        /// <summary>
+        /// The structure lines of rows 27 to 39 (and the piles of rows 40 and 41 with 말뚝기초), then
+        /// 구체배관공 and 기타공 as percentages of their amount.
+        /// </summary>
         public List<OrderItem> 구조물공(string 종류, double 시설용량, bool 말뚝기초, double laborRate)
         {
-            throw new NotImplementedException();
+            var sheet = 수량집계(종류);
+            var items = 수량표.Lines(sheet, qty, rate.제비율, laborRate, Enumerable.Range(27, 말뚝기초 ? 15 : 13));
+            수량표.Pick(sheet, 시설용량, s => 구조물공_fix(sheet, s, 말뚝기초, items), (s, e, min, max) => 구조물공_mid(sheet, 시설용량, min, max, s, e, 말뚝기초, items));
+            var amount = items.Sum(n => n.Amount);
+            items.Add(수량표.Percent("구체배관공", rate.가압장.인라인가압장_구체배관공, amount));
+            items.Add(수량표.Percent("기타공", rate.가압장.인라인가압장_기타공, amount));
+            return items;
         }
 
         public List<OrderItem> 건축(string 종류, double 시설용량)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Priced(db.건축.x가압장.Worksheets[종류Sheet(종류)], 시설용량, 0, CalcMach2, null);
+            items.Add(수량표.Percent("기타공", rate.가압장.건축공사_기타공, items.Sum(n => n.Amount)));
+            return items;
         }
 
         public List<OrderItem> 기계(string 종류, double 시설용량, double 양정)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.기계.x가압장.Worksheets[종류Sheet(종류)], 시설용량, 양정, CalcMach2, CalcMach1);
         }
 
+        /// <summary>
+        /// The table's lines, the 인버터 line for 인버터개수 units, and 한전직영비 as given.
+        /// </summary>
         public List<OrderItem> 전기(double 시설용량, double 양정, double 인버터개수, double 한전직영비)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Priced(db.전기.x가압장.Worksheets[0], 시설용량, 양정, CalcMach2, CalcMach1);
+            var inverter = items.Single(n => n.Name == "인버터");
+            inverter.Qty = 인버터개수;
+            inverter.Amount = inverter.Price * 인버터개수;
+            items.Add(new OrderItem { Name = "한전직영비", Unit = "식", Qty = 1, Price = 한전직영비, Amount = 한전직영비 });
+            return items;
         }
 
         public List<OrderItem> 계측제어(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.계측제어.x가압장.Worksheets[0], 시설용량, 0, CalcMach2, null);
         }
     }
 }

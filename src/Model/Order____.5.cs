@@ -5,6 +5,7 @@ using ObbeLia.Service;
 using PropertyChanged;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ObbeLia.Model
 {
@@ -106,14 +107,32 @@ namespace ObbeLia.Model
 			OnDeleted?.Invoke(this, EventArgs.Empty);
 		}
 
+		/// <summary>
+		/// Prices the 방식 as DataProvider.강변여과방식 numbers it: 0 the radial well with its inputs,
+		/// 1 the vertical well.
+		/// </summary>
 		public void Calc()
 		{
-			throw new NotImplementedException();
+			items.Clear();
+			printItems.Clear();
+
+			var list = 방식 == 0
+				? logicService.취수시설.강변여과_방사형집수정(수직정규격, 수평착정공사명, 수평착정공사규격, 수평착정자재명, 수평착정자재규격, 수직정 ?? 0, 수평착정공사 ?? 0, 수평착정자재 ?? 0)
+				: logicService.취수시설.강변여과_수직형집수정(수직형집수정 ?? 0);
+			printItems.Add(new PrintItem(PrintColors.None, null, $"{ViewName} 계", 방식 == 0 ? "방사형집수정" : "수직형집수정", null, null, null, list.Sum(n => n.Amount), null));
+			var i = 1;
+			foreach (var item in list)
+				printItems.Add(new PrintItem(PrintColors.Green, $"{i++}.", item, ""));
+			OnReCalculated?.Invoke(this, EventArgs.Empty);
 		}
 
 		public string SummaryText(int number = 0)
 		{
-			throw new NotImplementedException();
+			// A number of zero or less adds no suffix.
+			var num = number > 0 ? number.ToString() : string.Empty;
+			return 방식 == 0
+				? $"※ 강변여과{num}: 방사형집수정, 수직정({수직정규격}) {수직정:N0}개소, {수평착정공사명}({수평착정공사규격}) {수평착정공사:N0}m, {수평착정자재명}({수평착정자재규격}) {수평착정자재:N0}m"
+				: $"※ 강변여과{num}: 수직형집수정 {수직형집수정:N0}개소";
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using CommonServiceLocator;
+using ObbeLia.Helper;
 using ObbeLia.Service;
 
 namespace ObbeLia.Model
@@ -129,7 +131,21 @@ namespace ObbeLia.Model
 
 		public void Calc()
 		{
-			throw new NotImplementedException();
+			items.Clear();
+			printItems.Clear();
+
+			// Nothing is priced while the capacity or the length is blank; OnReCalculated still
+			// fires.
+			if (용량.HasValue && 연장.HasValue)
+			{
+				var list = logicService.취수시설.집수매거(관경 ?? 0, 연장.Value, 가물막이 ?? 0, RateConvert.LaborRate(할증));
+				printItems.Add(new PrintItem(PrintColors.None, null, $"{ViewName} 계", $"Q={용량.Value:N0}㎥/일", null, null, null, list.Sum(n => n.Amount), null));
+				printItems.Add(new PrintItem(PrintColors.Orange, "1.", "토목공사", null, null, null, null, list.Sum(n => n.Amount), null));
+				var i = 1;
+				foreach (var item in list)
+					printItems.Add(new PrintItem(PrintColors.Green, $"1.{i++}", item, ""));
+			}
+			OnReCalculated?.Invoke(this, EventArgs.Empty);
 		}
 
 		public void Delete()

@@ -128,6 +128,7 @@ namespace ObbeLia.Service
     public class 건축 : WorkbookGroup
     {
         public 건축() : base(DirectoryHelper.QtyDirectory, "02-건축") { }
+        public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
     }
@@ -136,6 +137,7 @@ namespace ObbeLia.Service
     {
         public 기계() : base(DirectoryHelper.QtyDirectory, "03-기계") { }
         public Workbook x기존펌프교체 => Cached("기존펌프교체");
+        public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
     }
@@ -143,12 +145,14 @@ namespace ObbeLia.Service
     public class 전기 : WorkbookGroup
     {
         public 전기() : base(DirectoryHelper.QtyDirectory, "04-전기") { }
+        public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
     }
 
     public class 계측제어 : WorkbookGroup
     {
         public 계측제어() : base(DirectoryHelper.QtyDirectory, "05-계측") { }
+        public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
     }

@@ -324,44 +324,111 @@ namespace ObbeLia.Service
         }
         #endregion
 
-        public List<OrderItem> 취수펌프장_구조물토공(double 시설용량, string 가시설, double rate)
+        /// <summary>
+        /// Seven lines from rows 6 to 12 with 가시설 "없음", otherwise eight from rows 16 to 23, of
+        /// a sheet with the 침사지 layout.
+        /// </summary>
+        private List<OrderItem> 구조물토공(Worksheet sheet, double 시설용량, string 가시설, double laborRate)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Lines(sheet, qty, rate.제비율, laborRate, 가시설 != "없음" ? Enumerable.Range(16, 8) : Enumerable.Range(6, 7));
+            수량표.Pick(sheet, 시설용량, s => 침사지구조물토공_fix(가시설, sheet, items, s), (s, e, min, max) => 침사지구조물토공_mid(시설용량, 가시설, sheet, items, min, max, s, e));
+            return items;
         }
 
+        /// <summary>
+        /// The structure lines of rows 27 to 39, and the piles of rows 40 and 41 with 말뚝기초, of a
+        /// sheet with the 침사지 layout.
+        /// </summary>
+        private List<OrderItem> 구조물공(Worksheet sheet, double 시설용량, bool 말뚝기초, double laborRate)
+        {
+            var items = 수량표.Lines(sheet, qty, rate.제비율, laborRate, Enumerable.Range(27, 말뚝기초 ? 15 : 13));
+            수량표.Pick(sheet, 시설용량, s => 침사지구조물공_fix(말뚝기초, sheet, items, s), (s, e, min, max) => 침사지구조물공_mid(시설용량, 말뚝기초, sheet, items, min, max, s, e));
+            return items;
+        }
+
+        public List<OrderItem> 취수펌프장_구조물토공(double 시설용량, string 가시설, double rate)
+        {
+            return 구조물토공(db.토목.취수시설.x취수펌프장.Worksheets["수량집계"], 시설용량, 가시설, rate);
+        }
+
+        /// <summary>
+        /// The structure lines, then 구체배관공, 기타공, 구내배관공, 부대공 and 조경공사 as percentages
+        /// of their amount.
+        /// </summary>
         public List<OrderItem> 취수펌프장_구조물공(double 시설용량, bool 말뚝기초, double rate)
         {
-            throw new NotImplementedException();
+            var items = 구조물공(db.토목.취수시설.x취수펌프장.Worksheets["수량집계"], 시설용량, 말뚝기초, rate);
+            var amount = items.Sum(n => n.Amount);
+            items.Add(수량표.Percent("구체배관공", this.rate.취수펌프장.구체배관공, amount));
+            items.Add(수량표.Percent("기타공", this.rate.취수펌프장.기타공_토목, amount));
+            items.Add(수량표.Percent("구내배관공", this.rate.취수펌프장.구내배관공, amount));
+            items.Add(수량표.Percent("부대공", this.rate.취수펌프장.부대공, amount));
+            items.Add(수량표.Percent("조경공사", this.rate.취수펌프장.조경공사, amount));
+            return items;
         }
 
         public List<OrderItem> 취수펌프장_건축(double 시설용량)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Priced(db.건축.x취수펌프장.Worksheets[0], 시설용량, 0, CalcMach2, null);
+            items.Add(수량표.Percent("기타공", rate.취수펌프장.기타공_건축, items.Sum(n => n.Amount)));
+            return items;
         }
 
         public List<OrderItem> 취수펌프장_기계(double 시설용량, double 펌프양정)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.기계.x취수펌프장.Worksheets[0], 시설용량, 펌프양정, CalcMach2, CalcMach1);
         }
 
+        /// <summary>
+        /// The table's lines, the 인버터 line for 인버터개수 units, and 한전직영비 as given.
+        /// </summary>
         public List<OrderItem> 취수펌프장_전기(double 시설용량, double 펌프양정, double 인버터개수, double 한전직영비)
         {
-            throw new NotImplementedException();
+            var items = 수량표.Priced(db.전기.x취수펌프장.Worksheets[0], 시설용량, 펌프양정, CalcMach2, CalcMach1);
+            var inverter = items.Single(n => n.Name == "인버터");
+            inverter.Qty = 인버터개수;
+            inverter.Amount = inverter.Price * 인버터개수;
+            items.Add(new OrderItem { Name = "한전직영비", Unit = "식", Qty = 1, Price = 한전직영비, Amount = 한전직영비 });
+            return items;
         }
 
         public List<OrderItem> 취수펌프장_계측제어(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.계측제어.x취수펌프장.Worksheets[0], 시설용량, 0, CalcMach2, null);
         }
 
         public List<OrderItem> 침사지_구조물토공(double 시설용량, string 가시설, double laborRate)
         {
-            throw new NotImplementedException();
+            return 구조물토공(db.토목.취수시설.x침사지.Worksheets["수량집계"], 시설용량, 가시설, laborRate);
         }
 
+        /// <summary>
+        /// The structure lines, then 기타공 and 부대공 as percentages of their amount.
+        /// </summary>
         public List<OrderItem> 침사지_구조물공(double 시설용량, bool 말뚝기초, double laborRate)
         {
-            throw new NotImplementedException();
+            var items = 구조물공(db.토목.취수시설.x침사지.Worksheets["수량집계"], 시설용량, 말뚝기초, laborRate);
+            var amount = items.Sum(n => n.Amount);
+            items.Add(수량표.Percent("기타공", rate.침사지.기타공, amount));
+            items.Add(수량표.Percent("부대공", rate.침사지.부대공, amount));
+            return items;
+        }
+
+        /// <summary>
+        /// The collecting pipe of the 관경 (600, 1000 or 1500; any other adds no pipe) over 연장, the
+        /// cofferdam over 가물막이, and 부대공 as a percentage of the two.
+        /// </summary>
+        public List<OrderItem> 집수매거(double 관경, double 연장, double 가물막이, double laborRate)
+        {
+            List<OrderItem> list = new List<OrderItem>();
+            var code = 관경 == 600 ? "GZZZZZ0201N" : 관경 == 1000 ? "GZZZZZ0202N" : 관경 == 1500 ? "GZZZZZ0203N" : null;
+            if (code != null)
+            {
+                list.Add(new OrderItem() { Item = qty.Items.FirstOrDefault(n => n.Code == code), Qty = 연장, 노무비할증 = laborRate, 제비율 = rate.제비율 });
+            }
+            list.Add(new OrderItem() { Item = qty.Items.FirstOrDefault(n => n.Code == "XZ00000710N"), Qty = 가물막이, 노무비할증 = laborRate, 제비율 = rate.제비율 });
+            list.Add(수량표.Percent("부대공", rate.집수매거_부대공, list.Sum(n => n.Amount)));
+            return list;
         }
     }
 }

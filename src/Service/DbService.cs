@@ -111,6 +111,7 @@ namespace ObbeLia.Service
     {
         public 정수시설() : base(DirectoryHelper.QtyDirectory, "01-토목", "정수시설") { }
         public Workbook xFA개량 => Cached("FA개량");
+        public Workbook x표준정수공정 => Cached("표준정수공정");
     }
 
     public class 관로 : WorkbookGroup
@@ -128,6 +129,7 @@ namespace ObbeLia.Service
     public class 건축 : WorkbookGroup
     {
         public 건축() : base(DirectoryHelper.QtyDirectory, "02-건축") { }
+        public Workbook x표준정수공정 => Cached("표준정수공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
@@ -137,6 +139,7 @@ namespace ObbeLia.Service
     {
         public 기계() : base(DirectoryHelper.QtyDirectory, "03-기계") { }
         public Workbook x기존펌프교체 => Cached("기존펌프교체");
+        public Workbook x표준정수공정 => Cached("표준정수공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
@@ -145,6 +148,7 @@ namespace ObbeLia.Service
     public class 전기 : WorkbookGroup
     {
         public 전기() : base(DirectoryHelper.QtyDirectory, "04-전기") { }
+        public Workbook x표준정수공정 => Cached("표준정수공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
     }
@@ -152,6 +156,7 @@ namespace ObbeLia.Service
     public class 계측제어 : WorkbookGroup
     {
         public 계측제어() : base(DirectoryHelper.QtyDirectory, "05-계측") { }
+        public Workbook x표준정수공정 => Cached("표준정수공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");

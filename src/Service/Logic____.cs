@@ -2,6 +2,7 @@ using System;
 using DevExpress.Spreadsheet;
 using ObbeLia.Model;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ObbeLia.Service
 {
@@ -465,6 +466,119 @@ namespace ObbeLia.Service
 
         #endregion
 
+        /// <summary>
+        /// Calls fix with the reference sheet of 시설용량 (the largest above them all), or mid with
+        /// the two sheets around it and their capacities; below the smallest, mid gets the two
+        /// smallest and low. Sheet 0 holds the inputs, every other sheet one reference capacity in
+        /// B1, in rising order.
+        /// </summary>
+        private static void 기준(Workbook book, double 시설용량, Action<Worksheet> fix, Action<Worksheet, Worksheet, double, double, bool> mid)
+        {
+            var sheets = Enumerable.Range(1, book.Worksheets.Count - 1).Select(i => book.Worksheets[i]).ToList();
+            var capacities = sheets.Select(n => n.Cells["B1"].Value.NumericValue).ToList();
+            수량표.Pick(capacities, 시설용량, k => fix(sheets[k]), (s, e) => mid(sheets[s], sheets[e], capacities[s], capacities[e], false),
+                (s, e) => mid(sheets[s], sheets[e], capacities[s], capacities[e], true));
+        }
+
+        /// <summary>
+        /// The ratios arrive as percentages and are stored as fractions on the 입력값 sheet, whose
+        /// cells the earthwork and waterproofing rows of every reference sheet read.
+        /// </summary>
+        private static void 토공비율(Workbook book, double 풍화암, double 연암, string 방수종류)
+        {
+            var sheet = book.Worksheets["입력값"];
+            sheet.Cells["B2"].SetValue(풍화암 / 100);
+            sheet.Cells["B3"].SetValue(연암 / 100);
+            sheet.Cells["B4"].SetValue(방수종류);
+            book.Calculate();
+        }
+
+        /// <summary>
+        /// The twelve site earthwork lines of E5:E16.
+        /// </summary>
+        private List<OrderItem> 토공(Workbook book, double 시설용량, double labor)
+        {
+            var items = 수량표.Lines(book.Worksheets[1], qty, rate.제비율, labor, Enumerable.Range(5, 12));
+            기준(book, 시설용량, sheet => 토공_fix(sheet, items), (s1, s2, min, max, low) => 토공_mid(s1, s2, 시설용량, min, max, items, low));
+            return items;
+        }
+
+        /// <summary>
+        /// The unit's earthwork: seven lines from rows 26 to 32 with 가시설 "없음", otherwise eight
+        /// from rows 36 to 43.
+        /// </summary>
+        private List<OrderItem> 구조물토공(Workbook book, double 시설용량, string 가시설, double labor, string column)
+        {
+            var items = 수량표.Lines(book.Worksheets[1], qty, rate.제비율, labor, 가시설 != "없음" ? Enumerable.Range(36, 8) : Enumerable.Range(26, 7));
+            기준(book, 시설용량, sheet => 구조물토공_fix(sheet, column, 가시설, items), (s1, s2, min, max, low) => 구조물토공_mid(s1, s2, column, 시설용량, min, max, 가시설, items, low));
+            return items;
+        }
+
+        /// <summary>
+        /// The unit's 18 structure lines of rows 47 to 64, then 구체배관공 and 기타공 as percentages of
+        /// their amount, at the rates that rates holds for the unit row 3 names in the column.
+        /// </summary>
+        private List<OrderItem> 구조물공(Workbook book, object rates, double 시설용량, bool 말뚝기초, double labor, string column)
+        {
+            var items = 수량표.Lines(book.Worksheets[1], qty, rate.제비율, labor, Enumerable.Range(47, 18));
+            기준(book, 시설용량, sheet => 구조물공_fix(sheet, column, 말뚝기초, items), (s1, s2, min, max, low) => 구조물공_mid(s1, s2, column, 시설용량, min, max, 말뚝기초, items, low));
+            var unit = book.Worksheets[1].Cells[column + "3"].DisplayText.Replace('-', '_');
+            Func<string, double> percent = name => (double)rates.GetType().GetProperty($"{unit}_{name}").GetValue(rates);
+            var amount = items.Sum(n => n.Amount);
+            items.Add(수량표.Percent("구체배관공", percent("구체배관공"), amount));
+            items.Add(수량표.Percent("기타공", percent("기타공"), amount));
+            return items;
+        }
+
+        /// <summary>
+        /// The 22 building lines of rows 4 to 25 (a column per reference capacity from C, the
+        /// capacities in row 3), the chosen ones named, then 기타공 as a percentage of their amount.
+        /// </summary>
+        private List<OrderItem> 건축(Worksheet sheet, double 시설용량, double 기타공, params string[] chosen)
+        {
+            var items = Enumerable.Range(4, 22).Select(i => new OrderItem { Name = sheet.Cells[$"A{i}"].DisplayText, Unit = "식", Qty = 1 }).ToList();
+            var columns = new[] { "C", "D", "E", "F", "G" }.Where(c => sheet.Cells[c + "3"].HasData).ToArray();
+            var capacities = columns.Select(c => sheet.Cells[c + "3"].Value.NumericValue).ToList();
+            수량표.Pick(capacities, 시설용량, k => 건축_fix(sheet, columns[k], items),
+                (s, e) => 건축_mid(sheet, columns[s], columns[e], 시설용량, capacities[s], capacities[e], items),
+                (s, e) => 건축_mid(sheet, columns[s], columns[e], 시설용량, capacities[s], capacities[e], items, true));
+            선택(items, chosen);
+            items.Add(수량표.Percent("기타공", 기타공, items.Sum(n => n.Amount)));
+            return items;
+        }
+
+        /// <summary>
+        /// The lines whose name is not among chosen keep their place, unnamed and at zero.
+        /// </summary>
+        private static List<OrderItem> 선택(List<OrderItem> items, params string[] chosen)
+        {
+            foreach (var item in items.Where(n => !chosen.Contains(n.Name)))
+            {
+                item.Name = null;
+                item.Price = item.Amount = 0;
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// 변전소설비; 동력제어설비 by capacity and head, with 인버터개수 inverters when a 정수지 (its
+        /// 송수펌프) is chosen; 건축전기설비 with 배관길이 m of 전력간선; then 한전직영비 as given. An
+        /// option not chosen keeps its place, unnamed and at zero.
+        /// </summary>
+        private List<OrderItem> 전기(Worksheet sheet, double 시설용량, bool 변전소설비, bool 동력제어설비, bool 건축전기설비, string 정수지, double 송수펌프양정, double 인버터개수, double 배관길이, double 한전직영비)
+        {
+            var table = 수량표.Priced(sheet, 시설용량, 송수펌프양정, CalcMach2, CalcMach1).ToDictionary(n => n.Name, n => n.Amount);
+            Func<string, double, OrderItem> lump = (name, amount) => new OrderItem { Name = name, Unit = "식", Qty = 1, Price = amount, Amount = amount };
+            var items = new List<OrderItem>
+            {
+                lump("변전소설비", table["변전소설비"]),
+                lump("동력제어설비", table["동력제어설비"] + (정수지 != "없음" ? 인버터개수 * table["인버터"] : 0)),
+                lump("건축전기설비", table["건축전기설비"] + 배관길이 * table["전력간선"]),
+                lump("한전직영비", 한전직영비)
+            };
+            return 선택(items, 변전소설비 ? "변전소설비" : null, 동력제어설비 ? "동력제어설비" : null, 건축전기설비 ? "건축전기설비" : null, "한전직영비");
+        }
+
         public List<OrderItem> 개량_토공(double 시설용량, double ratio)
         {
             throw new NotImplementedException();
@@ -472,7 +586,7 @@ namespace ObbeLia.Service
 
         public List<OrderItem> 표준토공_구조물공(double 시설용량, bool 말뚝기초, double ratio, string column)
         {
-            throw new NotImplementedException();
+            return 구조물공(db.토목.정수시설.x표준정수공정, rate.표준정수공정, 시설용량, 말뚝기초, ratio, column);
         }
 
         public List<OrderItem> FA_기계(double 시설용량, bool 역세펌프)
@@ -482,37 +596,42 @@ namespace ObbeLia.Service
 
         public void 표준_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)
         {
-            throw new NotImplementedException();
+            토공비율(db.토목.정수시설.x표준정수공정, 풍화암, 연암, 방수종류);
         }
 
         public List<OrderItem> 표준토공(double 시설용량, double labor)
         {
-            throw new NotImplementedException();
+            return 토공(db.토목.정수시설.x표준정수공정, 시설용량, labor);
         }
 
         public List<OrderItem> 표준토공_구조물토공(double 시설용량, string 가시설, double labor, string column)
         {
-            throw new NotImplementedException();
+            return 구조물토공(db.토목.정수시설.x표준정수공정, 시설용량, 가시설, labor, column);
         }
 
         public List<OrderItem> 표준_건축(double 시설용량, bool 관리동, bool 창고경비실, bool 약품투입동, bool 염소투입동, bool 탈수기동, bool 주전기실, string 여과, string 고도산화, string 활성탄, string 정수지역세송수펌프, string 여과배출수, string GAC배출수, string 배슬러지)
         {
-            throw new NotImplementedException();
+            return 건축(db.건축.x표준정수공정.Worksheets[0], 시설용량, rate.표준정수공정.건축공사_기타공,
+                관리동 ? "관리동" : null, 창고경비실 ? "창고경비실" : null, 약품투입동 ? "약품투입동" : null, 염소투입동 ? "염소투입동" : null,
+                탈수기동 ? "탈수기동" : null, 주전기실 ? "주전기실" : null, 정수지역세송수펌프 != "없음" ? "송수펌프동" : null,
+                여과, 고도산화, 활성탄, 여과배출수, GAC배출수, 배슬러지);
         }
 
         public List<OrderItem> 표준_기계(double 시설용량, bool 약품주입, string 소독설비, bool 탈수설비, double 송수펌프양정, string 착수, string 혼화, string 응집침전, string 여과, string 정수지역세송수펌프, string 여과배출수, string GAC배출수, string 배슬러지, string 농축, string 고도산화, string 활성탄)
         {
-            throw new NotImplementedException();
+            return 선택(수량표.Priced(db.기계.x표준정수공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1),
+                약품주입 ? "약품주입설비" : null, 소독설비 != "없음" ? "소독설비" : null, 탈수설비 ? "탈수설비" : null, 정수지역세송수펌프 != "없음" ? "송수펌프" : null,
+                착수, 혼화, 응집침전, 여과, 여과배출수, GAC배출수, 배슬러지, 농축, 고도산화, 활성탄);
         }
 
         public List<OrderItem> 표준_전기(double 시설용량, bool 변전소설비, bool 동력제어설비, bool 건축전기설비, string 정수지역세송수펌프, double 송수펌프양정, double 인버터개수, double 배관길이, double 한전직영비)
         {
-            throw new NotImplementedException();
+            return 전기(db.전기.x표준정수공정.Worksheets[0], 시설용량, 변전소설비, 동력제어설비, 건축전기설비, 정수지역세송수펌프, 송수펌프양정, 인버터개수, 배관길이, 한전직영비);
         }
 
         public List<OrderItem> 표준_계측제어(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.계측제어.x표준정수공정.Worksheets[0], 시설용량, 0, CalcMach2, null);
         }
 
         public void 완속_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)

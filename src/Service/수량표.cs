@@ -20,11 +20,14 @@ namespace ObbeLia.Service
         /// <summary>
         /// Calls fix with the index of the reference capacity that 시설용량 equals, or of the
         /// nearest one when it lies outside them, and mid with the indexes of the two around it.
+        /// Given low, a 시설용량 below the smallest goes to low with the two smallest instead.
         /// </summary>
-        public static void Pick(IList<double> capacities, double 시설용량, Action<int> fix, Action<int, int> mid)
+        public static void Pick(IList<double> capacities, double 시설용량, Action<int> fix, Action<int, int> mid, Action<int, int> low = null)
         {
             var k = capacities.ToList().FindIndex(n => 시설용량 <= n);
-            if (k < 0)
+            if (low != null && 시설용량 < capacities[0])
+                low(0, 1);
+            else if (k < 0)
                 fix(capacities.Count - 1);
             else if (k == 0 || capacities[k] == 시설용량)
                 fix(k);

@@ -41,6 +41,8 @@ namespace DevExpress.Spreadsheet
         public Worksheet this[string name] => _book.TryGetWorksheet(name, out var sheet) ? new Worksheet(sheet) : null;
 
         public Worksheet this[int index] => new Worksheet(_book.Worksheet(index + 1));
+
+        public int Count => _book.Worksheets.Count;
     }
 
     public class Worksheet

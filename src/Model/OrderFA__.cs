@@ -69,7 +69,7 @@ namespace ObbeLia.Model
 			{
 				logicService.정수시설.개량_토공비율(방수종류);
 				var 토공 = logicService.정수시설.개량_토공(시설용량.Value, ratio);
-				printItems.Add(new PrintItem(PrintColors.Gray, null, "F/A개량 계", $"Q={시설용량.Value:N0}㎥/일", null, null, null, 토공.Sum(n => n.Amount), null));
+				printItems.Add(new PrintItem(PrintColors.None, null, "F/A개량 계", $"Q={시설용량.Value:N0}㎥/일", null, null, null, 토공.Sum(n => n.Amount), null));
 				printItems.Add(new PrintItem(PrintColors.Plain, "1.", "토목공사", null, null, null, null, 토공.Sum(n => n.Amount), null));
 
 				// The print blocks below take 구조물공 by position: the first row is the waterproofing

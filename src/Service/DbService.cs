@@ -112,6 +112,7 @@ namespace ObbeLia.Service
         public 정수시설() : base(DirectoryHelper.QtyDirectory, "01-토목", "정수시설") { }
         public Workbook xFA개량 => Cached("FA개량");
         public Workbook x표준정수공정 => Cached("표준정수공정");
+        public Workbook x완속여과공정 => Cached("완속여과공정");
     }
 
     public class 관로 : WorkbookGroup
@@ -130,6 +131,7 @@ namespace ObbeLia.Service
     {
         public 건축() : base(DirectoryHelper.QtyDirectory, "02-건축") { }
         public Workbook x표준정수공정 => Cached("표준정수공정");
+        public Workbook x완속여과공정 => Cached("완속여과공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
@@ -139,7 +141,9 @@ namespace ObbeLia.Service
     {
         public 기계() : base(DirectoryHelper.QtyDirectory, "03-기계") { }
         public Workbook x기존펌프교체 => Cached("기존펌프교체");
+        public Workbook xFA개량 => Cached("FA개량");
         public Workbook x표준정수공정 => Cached("표준정수공정");
+        public Workbook x완속여과공정 => Cached("완속여과공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");
@@ -149,6 +153,7 @@ namespace ObbeLia.Service
     {
         public 전기() : base(DirectoryHelper.QtyDirectory, "04-전기") { }
         public Workbook x표준정수공정 => Cached("표준정수공정");
+        public Workbook x완속여과공정 => Cached("완속여과공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
     }
@@ -157,6 +162,7 @@ namespace ObbeLia.Service
     {
         public 계측제어() : base(DirectoryHelper.QtyDirectory, "05-계측") { }
         public Workbook x표준정수공정 => Cached("표준정수공정");
+        public Workbook x완속여과공정 => Cached("완속여과공정");
         public Workbook x취수펌프장 => Cached("취수펌프장");
         public Workbook x가압장 => Cached("가압장");
         public Workbook x배수지 => Cached("배수지");

@@ -579,9 +579,21 @@ namespace ObbeLia.Service
             return 선택(items, 변전소설비 ? "변전소설비" : null, 동력제어설비 ? "동력제어설비" : null, 건축전기설비 ? "건축전기설비" : null, "한전직영비");
         }
 
+        /// <summary>
+        /// The six lines of rows 5 to 10 of 수량집계 (the waterproofing code follows Q4), then
+        /// 기타공 as a percentage of their amount at the 급속여과지 rate.
+        /// </summary>
         public List<OrderItem> 개량_토공(double 시설용량, double ratio)
         {
-            throw new NotImplementedException();
+            var sheet = db.토목.정수시설.xFA개량.Worksheets["수량집계"];
+            var items = 수량표.Lines(sheet, qty, rate.제비율, ratio, Enumerable.Range(5, 6));
+            var columns = new[] { "C", "D", "E", "F", "G" }.Where(c => sheet.Cells[c + "3"].HasData).ToArray();
+            var capacities = columns.Select(c => sheet.Cells[c + "3"].Value.NumericValue).ToList();
+            수량표.Pick(capacities, 시설용량, k => 개량토공_fix(sheet, columns[k], items),
+                (s, e) => 개량토공_mid(sheet, 시설용량, capacities[s], capacities[e], columns[s], columns[e], items),
+                (s, e) => 개량토공_mid(sheet, 시설용량, capacities[s], capacities[e], columns[s], columns[e], items, true));
+            items.Add(수량표.Percent("기타공", rate.표준정수공정.급속여과지_기타공, items.Sum(n => n.Amount)));
+            return items;
         }
 
         public List<OrderItem> 표준토공_구조물공(double 시설용량, bool 말뚝기초, double ratio, string column)
@@ -589,9 +601,12 @@ namespace ObbeLia.Service
             return 구조물공(db.토목.정수시설.x표준정수공정, rate.표준정수공정, 시설용량, 말뚝기초, ratio, column);
         }
 
+        /// <summary>
+        /// The lines of the F/A개량 table, the 역세펌프 line only when it is chosen.
+        /// </summary>
         public List<OrderItem> FA_기계(double 시설용량, bool 역세펌프)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.기계.xFA개량.Worksheets[0], 시설용량, 0, CalcMach2, null).Where(n => 역세펌프 || n.Name != "역세펌프").ToList();
         }
 
         public void 표준_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)
@@ -636,42 +651,44 @@ namespace ObbeLia.Service
 
         public void 완속_토공비율(double 시설용량, double 풍화암, double 연암, string 방수종류)
         {
-            throw new NotImplementedException();
+            토공비율(db.토목.정수시설.x완속여과공정, 풍화암, 연암, 방수종류);
         }
 
         public List<OrderItem> 완속토공(double 시설용량, double rate)
         {
-            throw new NotImplementedException();
+            return 토공(db.토목.정수시설.x완속여과공정, 시설용량, rate);
         }
 
         public List<OrderItem> 완속토공_구조물토공(double 시설용량, string 가시설, double rate, string column)
         {
-            throw new NotImplementedException();
+            return 구조물토공(db.토목.정수시설.x완속여과공정, 시설용량, 가시설, rate, column);
         }
 
         public List<OrderItem> 완속토공_구조물공(double 시설용량, bool 말뚝기초, double rate, string column)
         {
-            throw new NotImplementedException();
+            return 구조물공(db.토목.정수시설.x완속여과공정, this.rate.완속여과공정, 시설용량, 말뚝기초, rate, column);
         }
 
         public List<OrderItem> 완속_건축(double 시설용량, bool 관리동, bool 창고경비실, bool 염소투입동, string 정수지)
         {
-            throw new NotImplementedException();
+            return 건축(db.건축.x완속여과공정.Worksheets[0], 시설용량, rate.완속여과공정.건축공사_기타공,
+                관리동 ? "관리동" : null, 창고경비실 ? "창고경비실" : null, 염소투입동 ? "염소투입동" : null, 정수지 != "없음" ? "송수펌프동" : null);
         }
 
         public List<OrderItem> 완속_기계(double 시설용량, double 송수펌프양정, string 소독설비, string 착수, string 침전, string 여과, string 정수지)
         {
-            throw new NotImplementedException();
+            return 선택(수량표.Priced(db.기계.x완속여과공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1),
+                소독설비 != "없음" ? "소독설비" : null, 정수지 != "없음" ? "송수펌프" : null, 착수, 침전, 여과, 여과 == "완속여과지" ? "모래세척설비" : null);
         }
 
         public List<OrderItem> 완속_전기(double 시설용량, bool 변전소설비, bool 동력제어설비, bool 건축전기설비, string 정수지, double 송수펌프양정, double 인버터개수, double 배관길이, double 한전직영비)
         {
-            throw new NotImplementedException();
+            return 전기(db.전기.x완속여과공정.Worksheets[0], 시설용량, 변전소설비, 동력제어설비, 건축전기설비, 정수지, 송수펌프양정, 인버터개수, 배관길이, 한전직영비);
         }
 
         public List<OrderItem> 완속_계측제어(double 시설용량)
         {
-            throw new NotImplementedException();
+            return 수량표.Priced(db.계측제어.x완속여과공정.Worksheets[0], 시설용량, 0, CalcMach2, null);
         }
     }
 }

@@ -7,7 +7,8 @@ namespace ObbeLia.Tests
     /// <summary>
     /// The 정수시설 screen: sheets added through WaterPurifierViewModel.AddOrderCommand, priced from
     /// 표준정수공정.xlsx (a sheet per reference capacity 5,000 / 10,000 / 50,000 / 100,000 /
-    /// 200,000 ㎥/일), the catalogue (제비율 40 %, 평탄지 ×1) and the 표준정수공정 price tables.
+    /// 200,000 ㎥/일), 완속여과공정.xlsx (1,000 / 3,000 / 5,000 / 10,000 / 20,000), FA개량.xlsx,
+    /// the catalogue (제비율 40 %, 평탄지 ×1) and the price tables of each kind.
     /// </summary>
     [Collection("Program")]
     public class PurifierTests
@@ -97,6 +98,61 @@ namespace ObbeLia.Tests
             Assert.All(sheet.PrintItems, n => Assert.True(n.Level <= 1));
             Assert.True(Line(sheet, "1.").Amount.Value > 0);
             Assert.Equal(new[] { "1.", "2.", "3.", "4.", "5." }.Sum(n => Line(sheet, n).Amount.Value), sheet.PrintItems.First().Amount.Value, 6);
+        }
+
+        [Fact]
+        public void A완속여과공정PricesEverySectionWithItsDefaults()
+        {
+            var sheet = Add<Order완속여과공정>("완속여과공정");
+            sheet.Calc();
+
+            // 5,000 ㎥/일: the 완속여과지 media, 모래 1,500 and 자갈 600 ㎥.
+            Assert.Equal(2_100, sheet.PrintItems.First(n => n.Name == "여재").Qty.Value, 6);
+            // 관리동, 창고경비실, 염소투입동 and 송수펌프동: 610,000,000 with 기타공 6.3 %.
+            Assert.Equal(648_430_000, Line(sheet, "2.").Amount.Value, 6);
+            // 소독 60, 송수펌프 at 40 m 105, 착수정 30, 보통침전지 60, 완속여과지 120, 모래세척 70 (millions).
+            Assert.Equal(445_000_000, Line(sheet, "3.").Amount.Value, 6);
+            // 변전소 200, 동력제어 115 + 2 × 20, 건축전기 70 + 500 m × 50,000, 한전직영비 30 (millions).
+            Assert.Equal(480_000_000, Line(sheet, "4.").Amount.Value, 6);
+            Assert.Equal(150_000_000, Line(sheet, "5.").Amount.Value, 6);
+        }
+
+        [Fact]
+        public void A완속여과공정BetweenReferenceSheetsWithOtherUnits()
+        {
+            var sheet = Add<Order완속여과공정>("완속여과공정");
+            sheet.시설용량 = 4_000;
+            sheet.착수 = "없음";
+            sheet.정수지 = "정수지-t2";
+            sheet.Calc();
+
+            Assert.Contains(sheet.PrintItems, n => n.Name == "정수지-t2");
+            Assert.DoesNotContain(sheet.PrintItems, n => n.Name == "착수정");
+            // Halfway between 3,000 and 5,000: 소독 50, 보통침전지 50, 완속여과지 100, 모래세척 60, and
+            // 송수펌프 62.5 (millions) on the line through 20 m and 60 m at 0 m, the head that
+            // 정수지-t2 sets.
+            Assert.Equal(322_500_000, Line(sheet, "3.").Amount.Value, 6);
+        }
+
+        [Fact]
+        public void AnFA개량SheetPricesWithAndWithout역세펌프AndKeepsItsTotal()
+        {
+            var sheet = Add<OrderFA개량>("F/A개량");
+            sheet.시설용량 = 50_000;
+            sheet.Calc();
+
+            // 도막방수 2,000 ㎡ at (12,000 + 9,000 + 400) × 1.4.
+            Assert.Equal(59_920_000, Line(sheet, "1.1.1").Amount.Value, 6);
+            Assert.Equal(300_000_000, Line(sheet, "2.").Amount.Value, 6);
+            sheet.역세펌프 = true;
+            sheet.Calc();
+            Assert.Equal(450_000_000, Line(sheet, "2.").Amount.Value, 6);
+            Assert.Equal(22_500_000, Line(sheet, "3.").Amount.Value, 6);
+
+            sheet.시설용량 = 2_000;
+            sheet.Calc();
+            var total = sheet.PrintItems.Single(n => n.Name == "F/A개량 계");
+            Assert.Equal(new[] { "1.1", "1.2", "2.", "3.", "4." }.Sum(n => Line(sheet, n).Amount.Value), total.Amount.Value, 6);
         }
     }
 }

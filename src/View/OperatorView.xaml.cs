@@ -61,5 +61,13 @@ namespace ObbeLia.View
             else
                 return 10;
         }
+
+        /// <summary>
+        /// Prints the screen's sheets down to the depth the level buttons show.
+        /// </summary>
+        private void print_click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Report.OrderPrint.Show(((ViewModel.OperatorViewModel)DataContext).Orders, "운영비", GetLevel(), false);
+        }
     }
 }

@@ -61,5 +61,13 @@ namespace ObbeLia.View
             else
                 return 10;
         }
+
+        /// <summary>
+        /// Prints the screen's sheets down to the depth the level buttons show.
+        /// </summary>
+        private void print_click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Report.OrderPrint.Show(new IOrder[] { ((ViewModel.PipelineViewModel)DataContext).Order }, "관로", GetLevel(), false);
+        }
     }
 }

@@ -76,5 +76,13 @@ namespace ObbeLia.View
                 return 10;
             }
         }
+
+        /// <summary>
+        /// Prints the screen's sheets down to the depth the level buttons show.
+        /// </summary>
+        private void print_click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Report.OrderPrint.Show(((ViewModel.WaterPurifierViewModel)DataContext).Orders, "정수시설", GetLevel(), true);
+        }
     }
 }

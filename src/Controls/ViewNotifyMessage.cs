@@ -204,9 +204,9 @@ namespace ObbeLia.Controls
         }
 
         /// <summary>
-        /// The text is split on ",", so a single name is one part. Each part is matched against RateItems by name, and
-        /// parts with no match are skipped. Matches are added to the current selection without
-        /// clearing it first.
+        /// The text is split on ",", so a single name is one part. Each part is matched against
+        /// RateItems by name, and parts with no match are skipped. Matches are added to the current
+        /// selection without clearing it first.
         /// </summary>
         private static void OnRateValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

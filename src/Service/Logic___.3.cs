@@ -258,21 +258,27 @@ namespace ObbeLia.Service
             return items;
         }
 
+        /// <summary>
+        /// MidCalc in the argument order 수량표.Priced hands a price: 시설용량, min, max, then the
+        /// prices at min and max.
+        /// </summary>
+        private double ByCapacity(double 시설용량, double min, double max, double price1, double price2) => MidCalc(min, 시설용량, max, price1, price2);
+
         public List<OrderItem> 건축(double 시설용량)
         {
-            var items = 수량표.Priced(db.건축.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
+            var items = 수량표.Priced(db.건축.x배수지.Worksheets[0], 시설용량, 0, ByCapacity, null);
             items.Add(수량표.Percent("기타공", rate.배수지.건축공사_기타공, items.Sum(n => n.Amount)));
             return items;
         }
 
         public List<OrderItem> 기계(double 시설용량)
         {
-            return 수량표.Priced(db.기계.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
+            return 수량표.Priced(db.기계.x배수지.Worksheets[0], 시설용량, 0, ByCapacity, null);
         }
 
         public List<OrderItem> 계측(double 시설용량)
         {
-            return 수량표.Priced(db.계측제어.x배수지.Worksheets[0], 시설용량, 0, (q, min, max, p1, p2) => MidCalc(min, q, max, p1, p2), null);
+            return 수량표.Priced(db.계측제어.x배수지.Worksheets[0], 시설용량, 0, ByCapacity, null);
         }
     }
 }

@@ -537,11 +537,9 @@ namespace ObbeLia.Service
         private List<OrderItem> 건축(Worksheet sheet, double 시설용량, double 기타공, params string[] chosen)
         {
             var items = Enumerable.Range(4, 22).Select(i => new OrderItem { Name = sheet.Cells[$"A{i}"].DisplayText, Unit = "식", Qty = 1 }).ToList();
-            var columns = new[] { "C", "D", "E", "F", "G" }.Where(c => sheet.Cells[c + "3"].HasData).ToArray();
-            var capacities = columns.Select(c => sheet.Cells[c + "3"].Value.NumericValue).ToList();
-            수량표.Pick(capacities, 시설용량, k => 건축_fix(sheet, columns[k], items),
-                (s, e) => 건축_mid(sheet, columns[s], columns[e], 시설용량, capacities[s], capacities[e], items),
-                (s, e) => 건축_mid(sheet, columns[s], columns[e], 시설용량, capacities[s], capacities[e], items, true));
+            수량표.Pick(sheet, 시설용량, c => 건축_fix(sheet, c, items),
+                (s, e, min, max) => 건축_mid(sheet, s, e, 시설용량, min, max, items),
+                (s, e, min, max) => 건축_mid(sheet, s, e, 시설용량, min, max, items, true));
             선택(items, chosen);
             items.Add(수량표.Percent("기타공", 기타공, items.Sum(n => n.Amount)));
             return items;
@@ -587,11 +585,9 @@ namespace ObbeLia.Service
         {
             var sheet = db.토목.정수시설.xFA개량.Worksheets["수량집계"];
             var items = 수량표.Lines(sheet, qty, rate.제비율, ratio, Enumerable.Range(5, 6));
-            var columns = new[] { "C", "D", "E", "F", "G" }.Where(c => sheet.Cells[c + "3"].HasData).ToArray();
-            var capacities = columns.Select(c => sheet.Cells[c + "3"].Value.NumericValue).ToList();
-            수량표.Pick(capacities, 시설용량, k => 개량토공_fix(sheet, columns[k], items),
-                (s, e) => 개량토공_mid(sheet, 시설용량, capacities[s], capacities[e], columns[s], columns[e], items),
-                (s, e) => 개량토공_mid(sheet, 시설용량, capacities[s], capacities[e], columns[s], columns[e], items, true));
+            수량표.Pick(sheet, 시설용량, c => 개량토공_fix(sheet, c, items),
+                (s, e, min, max) => 개량토공_mid(sheet, 시설용량, min, max, s, e, items),
+                (s, e, min, max) => 개량토공_mid(sheet, 시설용량, min, max, s, e, items, true));
             items.Add(수량표.Percent("기타공", rate.표준정수공정.급속여과지_기타공, items.Sum(n => n.Amount)));
             return items;
         }

@@ -36,14 +36,15 @@ namespace ObbeLia.Service
         }
 
         /// <summary>
-        /// Calls fix with the capacity column of a quantity sheet, or mid with the two columns and
-        /// their capacities, as Pick chooses.
+        /// Calls fix with the capacity column of a quantity sheet, or mid (or low) with the two
+        /// columns and their capacities, as Pick chooses.
         /// </summary>
-        public static void Pick(Worksheet sheet, double 시설용량, Action<string> fix, Action<string, string, double, double> mid)
+        public static void Pick(Worksheet sheet, double 시설용량, Action<string> fix, Action<string, string, double, double> mid, Action<string, string, double, double> low = null)
         {
             var columns = CapacityColumns.Where(c => sheet.Cells[c + "3"].HasData).ToArray();
             var capacities = columns.Select(c => sheet.Cells[c + "3"].Value.NumericValue).ToArray();
-            Pick(capacities, 시설용량, k => fix(columns[k]), (s, e) => mid(columns[s], columns[e], capacities[s], capacities[e]));
+            Pick(capacities, 시설용량, k => fix(columns[k]), (s, e) => mid(columns[s], columns[e], capacities[s], capacities[e]),
+                low == null ? null : (Action<int, int>)((s, e) => low(columns[s], columns[e], capacities[s], capacities[e])));
         }
 
         /// <summary>

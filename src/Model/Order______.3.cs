@@ -1163,7 +1163,7 @@ namespace ObbeLia.Model
                     // returns. Each process option has its own letter, from E through V.
                     var reservoir1對 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 착수_가시설, labor, "E");
                     var reservoir2對 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 착수_말뚝기초, labor, "E");
-                    index = 기본토공("착수정", index, reservoir1對, reservoir2對);
+                    index = 기본토공("착수정", index, reservoir1對, reservoir2對, 착수_말뚝기초);
 
                     // 기본토공 returns the same index it was given, so this increment is what moves
                     // numbering to the next section.
@@ -1173,7 +1173,7 @@ namespace ObbeLia.Model
                 {
                     var reservoir1對 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 착수_가시설, labor, "F");
                     var reservoir2對 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 착수_말뚝기초, labor, "F");
-                    index = 기본토공("PAC접촉조", index, reservoir1對, reservoir2對);
+                    index = 기본토공("PAC접촉조", index, reservoir1對, reservoir2對, 착수_말뚝기초);
 
                     index++;
                 }
@@ -1182,7 +1182,7 @@ namespace ObbeLia.Model
                 {
                     var reservoir1對 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 혼화_가시설, labor, "G");
                     var reservoir2對 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 혼화_말뚝기초, labor, "G");
-                    index = 기본토공("혼화지", index, reservoir1對, reservoir2對);
+                    index = 기본토공("혼화지", index, reservoir1對, reservoir2對, 혼화_말뚝기초);
 
                     index++;
                 }
@@ -1190,7 +1190,7 @@ namespace ObbeLia.Model
                 {
                     var reservoir1對 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 응집침전_가시설, labor, "H");
                     var reservoir2對 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 응집침전_말뚝기초, labor, "H");
-                    index = 기본토공("응집침전지", index, reservoir1對, reservoir2對);
+                    index = 기본토공("응집침전지", index, reservoir1對, reservoir2對, 응집침전_말뚝기초);
                     index++;
                 }
 
@@ -1433,14 +1433,14 @@ namespace ObbeLia.Model
                 {
                     var tank2_1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 고도산화_가시설, labor, "K");
                     var pile_tank2_1 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 고도산화_말뚝기초, labor, "K");
-                    index = 기본토공("오존접촉지", index, tank2_1, pile_tank2_1);
+                    index = 기본토공("오존접촉지", index, tank2_1, pile_tank2_1, 고도산화_말뚝기초);
                     index++;
                 }
                 else if (고도산화 == "UV접촉지")
                 {
                     var tank2_2 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 고도산화_가시설, labor, "L");
                     var pile_tank2_2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 고도산화_말뚝기초, labor, "L");
-                    index = 기본토공("UV접촉지", index, tank2_2, pile_tank2_2);
+                    index = 기본토공("UV접촉지", index, tank2_2, pile_tank2_2, 고도산화_말뚝기초);
                     index++;
                 }
 
@@ -1517,7 +1517,7 @@ namespace ObbeLia.Model
                         printItems.Add(new PrintItem(PrintColors.White, item, ""));
                     }
 
-                    if (여과_말뚝기초)
+                    if (활성탄_말뚝기초)
                     {
                         select = gacStructure.Skip(selectindex).Take(2);
                         selectindex += 2;
@@ -1559,28 +1559,28 @@ namespace ObbeLia.Model
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 정수지역세송수펌프_가시설, labor, "N");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 정수지역세송수펌프_말뚝기초, labor, "N");
-                    index = 기본토공("정수지-t1", index, reservoir1, reservoir2);
+                    index = 기본토공("정수지-t1", index, reservoir1, reservoir2, 정수지역세송수펌프_말뚝기초);
                     index++;
                 }
                 else if (정수지역세송수펌프 == "정수지-t2")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 정수지역세송수펌프_가시설, labor, "O");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 정수지역세송수펌프_말뚝기초, labor, "O");
-                    index = 기본토공("정수지-t2", index, reservoir1, reservoir2);
+                    index = 기본토공("정수지-t2", index, reservoir1, reservoir2, 정수지역세송수펌프_말뚝기초);
                     index++;
                 }
                 else if (정수지역세송수펌프 == "정수지-t3")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 정수지역세송수펌프_가시설, labor, "P");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 정수지역세송수펌프_말뚝기초, labor, "P");
-                    index = 기본토공("정수지-t3", index, reservoir1, reservoir2);
+                    index = 기본토공("정수지-t3", index, reservoir1, reservoir2, 정수지역세송수펌프_말뚝기초);
                     index++;
                 }
                 else if (정수지역세송수펌프 == "정수지-t4")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 정수지역세송수펌프_가시설, labor, "Q");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 정수지역세송수펌프_말뚝기초, labor, "Q");
-                    index = 기본토공("정수지-t4", index, reservoir1, reservoir2);
+                    index = 기본토공("정수지-t4", index, reservoir1, reservoir2, 정수지역세송수펌프_말뚝기초);
                     index++;
                 }
                 else if (정수지역세송수펌프 == "정수지-t5")
@@ -1594,7 +1594,7 @@ namespace ObbeLia.Model
                     var taskForWaterPlant_Q = 시설용량.Value * 2d / 24;
                     var reservoir1 = logicService.배수지.구조물토공(taskForWaterPlant_Q, 정수지역세송수펌프_가시설, labor);
                     var reservoir2 = logicService.배수지.구조물공(taskForWaterPlant_Q, 정수지역세송수펌프_말뚝기초, labor);
-                    index = 기본토공("정수지-t5", index, reservoir1, reservoir2);
+                    index = 기본토공("정수지-t5", index, reservoir1, reservoir2, 정수지역세송수펌프_말뚝기초);
                     index++;
                 }
 
@@ -1603,35 +1603,35 @@ namespace ObbeLia.Model
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 여과배출수_가시설, labor, "R");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 여과배출수_말뚝기초, labor, "R");
-                    index = 기본토공("여과배출수지", index, reservoir1, reservoir2);
+                    index = 기본토공("여과배출수지", index, reservoir1, reservoir2, 여과배출수_말뚝기초);
                     index++;
                 }
                 if (GAC배출수 == "GAC배출수지")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, GAC배출수_가시설, labor, "S");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, GAC배출수_말뚝기초, labor, "S");
-                    index = 기본토공("GAC배출수지", index, reservoir1, reservoir2);
+                    index = 기본토공("GAC배출수지", index, reservoir1, reservoir2, GAC배출수_말뚝기초);
                     index++;
                 }
                 if (배슬러지 == "배슬러지지")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 배슬러지_가시설, labor, "T");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 배슬러지_말뚝기초, labor, "T");
-                    index = 기본토공("배슬러지지", index, reservoir1, reservoir2);
+                    index = 기본토공("배슬러지지", index, reservoir1, reservoir2, 배슬러지_말뚝기초);
                     index++;
                 }
                 if (슬러지펌프 == "슬러지펌프실")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 슬러지펌프_가시설, labor, "U");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 슬러지펌프_말뚝기초, labor, "U");
-                    index = 기본토공("슬러지펌프실", index, reservoir1, reservoir2);
+                    index = 기본토공("슬러지펌프실", index, reservoir1, reservoir2, 슬러지펌프_말뚝기초);
                     index++;
                 }
                 if (농축 == "농축조")
                 {
                     var reservoir1 = logicService.정수시설.표준토공_구조물토공(시설용량.Value, 농축_가시설, labor, "V");
                     var reservoir2 = logicService.정수시설.표준토공_구조물공(시설용량.Value, 농축_말뚝기초, labor, "V");
-                    index = 기본토공("농축조", index, reservoir1, reservoir2);
+                    index = 기본토공("농축조", index, reservoir1, reservoir2, 농축_말뚝기초);
                     index++;
                 }
 
@@ -1873,10 +1873,11 @@ namespace ObbeLia.Model
         /// <summary>
         /// Prints one structure section from its earthwork list and its structure list, and returns
         /// the index unchanged so the caller can advance it. The structure list must follow the
-        /// fixed positional layout (4, 1, 2, 1, 3 and 2 rows, then 2 optional pile rows) and must
-        /// contain the "구체배관공" and "기타공" rows.
+        /// fixed positional layout (4, 1, 2, 1, 3 and 2 rows, then 2 pile rows, read when 말뚝기초,
+        /// the flag the list was priced with, is set) and must contain the "구체배관공" and "기타공"
+        /// rows.
         /// </summary>
-        private int 기본토공(string title, int index, List<OrderItem> list1, List<OrderItem> list2)
+        private int 기본토공(string title, int index, List<OrderItem> list1, List<OrderItem> list2, bool 말뚝기초)
         {
             printItems.Add(new PrintItem(PrintColors.domin2, $"1.{index}", title, null, null, null, null, list1.Sum(n => n.Amount) + list2.Sum(n => n.Amount), null));
             printItems.Add(new PrintItem(PrintColors.domin3, $"1.{index}.1", "토공", null, list1.Where(n => n.Item.Code != "X100A060300-4N").Sum(c => c.RealQty), "㎥", null, list1.Sum(n => n.Amount), null));
@@ -1941,9 +1942,7 @@ namespace ObbeLia.Model
                 printItems.Add(new PrintItem(PrintColors.White, item, ""));
             }
 
-            // Whether the two pile rows are read here is decided by 착수_말뚝기초, whichever structure
-            // is being printed.
-            if (착수_말뚝기초)
+            if (말뚝기초)
             {
                 select = list2.Skip(selectindex).Take(2);
                 selectindex += 2;

@@ -724,7 +724,7 @@ namespace ObbeLia.Model
                 var orderItems = logicService.정수시설.완속토공(시설용량.Value, rate);
                 // The first row is the grand total. Its amount here is only provisional and is
                 // replaced near the end of this method.
-                printItems.Add(new PrintItem(PrintColors.White, null, ViewName + " 계", string.Format("Q={0:N0}㎥/일", 시설용량.Value), null, null, null, orderItems.Sum(n => n.Amount), null));
+                printItems.Add(new PrintItem(PrintColors.None, null, ViewName + " 계", string.Format("Q={0:N0}㎥/일", 시설용량.Value), null, null, null, orderItems.Sum(n => n.Amount), null));
                 printItems.Add(new PrintItem(PrintColors.Black, "1.", "토목공사", null, null, null, null, orderItems.Sum(n => n.Amount), null));
 
                 //부지정지토공
@@ -743,7 +743,7 @@ namespace ObbeLia.Model
                     var 착수_공 = logicService.정수시설.완속토공_구조물공(시설용량.Value, 착수_말뚝기초, rate, "E");
                     // 기본토공 returns the index it was given, so the caller advances it. The next
                     // structure then takes the following "1.n" number.
-                    index = 기본토공("착수정", index, 착수_토, 착수_공);
+                    index = 기본토공("착수정", index, 착수_토, 착수_공, 착수_말뚝기초);
                     index++;
                 }
 
@@ -752,7 +752,7 @@ namespace ObbeLia.Model
                 {
                     var 침전_토 = logicService.정수시설.완속토공_구조물토공(시설용량.Value, 침전_가시설, rate, "F");
                     var 침전_공 = logicService.정수시설.완속토공_구조물공(시설용량.Value, 침전_말뚝기초, rate, "F");
-                    index = 기본토공("보통침전지", index, 침전_토, 침전_공);
+                    index = 기본토공("보통침전지", index, 침전_토, 침전_공, 침전_말뚝기초);
                     index++;
                 }
 
@@ -839,14 +839,14 @@ namespace ObbeLia.Model
                 {
                     var 정수_토 = logicService.정수시설.완속토공_구조물토공(시설용량.Value, 정수지_가시설, rate, "H");
                     var 정수_공 = logicService.정수시설.완속토공_구조물공(시설용량.Value, 정수지_말뚝기초, rate, "H");
-                    index = 기본토공("정수지-t1", index, 정수_토, 정수_공);
+                    index = 기본토공("정수지-t1", index, 정수_토, 정수_공, 정수지_말뚝기초);
                     index++;
                 }
                 else if (정수지 == "정수지-t2")
                 {
                     var 정수_토 = logicService.정수시설.완속토공_구조물토공(시설용량.Value, 정수지_가시설, rate, "I");
                     var 정수_공 = logicService.정수시설.완속토공_구조물공(시설용량.Value, 정수지_말뚝기초, rate, "I");
-                    index = 기본토공("정수지-t2", index, 정수_토, 정수_공);
+                    index = 기본토공("정수지-t2", index, 정수_토, 정수_공, 정수지_말뚝기초);
                     index++;
                 }
 
@@ -989,10 +989,10 @@ namespace ObbeLia.Model
         /// <summary>
         /// This adds the header, earthwork and structure rows for one structure numbered
         /// "1.{index}", and returns the same index unchanged. The structure rows use the same fixed
-        /// slice offsets as the slow filter block. The pile rows are included only when 착수_말뚝기초 is
-        /// set.
+        /// slice offsets as the slow filter block. The pile rows are included only when 말뚝기초, the
+        /// flag the structure list was priced with, is set.
         /// </summary>
-        int 기본토공(string title, int index, List<OrderItem> list1, List<OrderItem> list2)
+        int 기본토공(string title, int index, List<OrderItem> list1, List<OrderItem> list2, bool 말뚝기초)
         {
             printItems.Add(new PrintItem(PrintColors.Yellow, $"1.{index}", title, null, null, null, null, list1.Sum(n => n.Amount) + list2.Sum(n => n.Amount), null));
 
@@ -1035,7 +1035,7 @@ namespace ObbeLia.Model
             printItems.Add(new PrintItem(PrintColors.Magenta, $"1.{index}.2.6", "철근", "", list.Sum(n => n.RealQty), "ton", list.Sum(n => n.Amount) / list.Sum(n => n.RealQty), list.Sum(n => n.Amount), ""));
             foreach (var n in list) printItems.Add(new PrintItem(PrintColors.White, n, ""));
 
-            if (착수_말뚝기초)
+            if (말뚝기초)
             {
                 list = list2.Skip(num).Take(2); num += 2;
                 printItems.Add(new PrintItem(PrintColors.Magenta, $"1.{index}.2.7", "말뚝기초", "", list.Sum(n => n.RealQty), "본", list.Sum(n => n.Amount) / list.Sum(n => n.RealQty), list.Sum(n => n.Amount), ""));

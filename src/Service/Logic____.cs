@@ -515,16 +515,29 @@ namespace ObbeLia.Service
         }
 
         /// <summary>
-        /// The unit's 18 structure lines of rows 47 to 64, then 구체배관공 and 기타공 as percentages of
-        /// their amount, at the rates that rates holds for the unit row 3 names in the column.
+        /// The unit's 18 structure lines of rows 47 to 64, then the equipment lines of rows 65 and
+        /// 66 that hold a quantity in the column (막여과지's two), then 구체배관공 and 기타공 as
+        /// percentages of the 18 lines' amount, at the rates that rates holds for the unit row 3
+        /// names in the column.
         /// </summary>
         private List<OrderItem> 구조물공(Workbook book, object rates, double 시설용량, bool 말뚝기초, double labor, string column)
         {
             var items = 수량표.Lines(book.Worksheets[1], qty, rate.제비율, labor, Enumerable.Range(47, 18));
             기준(book, 시설용량, sheet => 구조물공_fix(sheet, column, 말뚝기초, items), (s1, s2, min, max, low) => 구조물공_mid(s1, s2, column, 시설용량, min, max, 말뚝기초, items, low));
+            var rows = Enumerable.Range(65, 2).Where(i => book.Worksheets[1].Cells[column + i].HasData).ToList();
+            var equipment = 수량표.Lines(book.Worksheets[1], qty, rate.제비율, labor, rows);
+            for (var k = 0; k < rows.Count; k++)
+            {
+                var cell = column + rows[k];
+                var line = equipment[k];
+                기준(book, 시설용량, sheet => line.Qty = sheet.Cells[cell].Value.NumericValue,
+                    (s1, s2, min, max, low) => line.Qty = low ? MidCalcL(min, 시설용량, max, s1.Cells[cell].Value.NumericValue, s2.Cells[cell].Value.NumericValue)
+                        : MidCalc(min, 시설용량, max, s1.Cells[cell].Value.NumericValue, s2.Cells[cell].Value.NumericValue));
+            }
             var unit = book.Worksheets[1].Cells[column + "3"].DisplayText.Replace('-', '_');
             Func<string, double> percent = name => (double)rates.GetType().GetProperty($"{unit}_{name}").GetValue(rates);
             var amount = items.Sum(n => n.Amount);
+            items.AddRange(equipment);
             items.Add(수량표.Percent("구체배관공", percent("구체배관공"), amount));
             items.Add(수량표.Percent("기타공", percent("기타공"), amount));
             return items;
@@ -555,6 +568,19 @@ namespace ObbeLia.Service
                 item.Name = null;
                 item.Price = item.Amount = 0;
             }
+            return items;
+        }
+
+        /// <summary>
+        /// Of the 소독설비 rows, one a kind (its 규격), keeps the chosen kind's in the place of the
+        /// first, or the first when no kind is chosen.
+        /// </summary>
+        private static List<OrderItem> 소독(List<OrderItem> items, string 소독설비)
+        {
+            var kinds = items.Where(n => n.Name == "소독설비").ToList();
+            var first = items.IndexOf(kinds[0]);
+            items.RemoveAll(kinds.Contains);
+            items.Insert(first, kinds.FirstOrDefault(n => n.Standard == 소독설비) ?? kinds[0]);
             return items;
         }
 
@@ -630,7 +656,7 @@ namespace ObbeLia.Service
 
         public List<OrderItem> 표준_기계(double 시설용량, bool 약품주입, string 소독설비, bool 탈수설비, double 송수펌프양정, string 착수, string 혼화, string 응집침전, string 여과, string 정수지역세송수펌프, string 여과배출수, string GAC배출수, string 배슬러지, string 농축, string 고도산화, string 활성탄)
         {
-            return 선택(수량표.Priced(db.기계.x표준정수공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1),
+            return 선택(소독(수량표.Priced(db.기계.x표준정수공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1), 소독설비),
                 약품주입 ? "약품주입설비" : null, 소독설비 != "없음" ? "소독설비" : null, 탈수설비 ? "탈수설비" : null, 정수지역세송수펌프 != "없음" ? "송수펌프" : null,
                 착수, 혼화, 응집침전, 여과, 여과배출수, GAC배출수, 배슬러지, 농축, 고도산화, 활성탄);
         }
@@ -673,7 +699,7 @@ namespace ObbeLia.Service
 
         public List<OrderItem> 완속_기계(double 시설용량, double 송수펌프양정, string 소독설비, string 착수, string 침전, string 여과, string 정수지)
         {
-            return 선택(수량표.Priced(db.기계.x완속여과공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1),
+            return 선택(소독(수량표.Priced(db.기계.x완속여과공정.Worksheets[0], 시설용량, 송수펌프양정, CalcMach2, CalcMach1), 소독설비),
                 소독설비 != "없음" ? "소독설비" : null, 정수지 != "없음" ? "송수펌프" : null, 착수, 침전, 여과, 여과 == "완속여과지" ? "모래세척설비" : null);
         }
 

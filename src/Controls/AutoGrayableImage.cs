@@ -55,10 +55,10 @@ namespace ObbeLia.Controls
                     {
                         autoGreyScaleImg.Source = (autoGreyScaleImg.Source as FormatConvertedBitmap).Source;
                     }
-                    else
+                    else if (autoGreyScaleImg.Source != null)
                     {
-                        // Any source that is not a converted bitmap is reloaded from its URI into
-                        // a default-format wrapper.
+                        // Any other source is reloaded from its URI into a default-format wrapper;
+                        // an image with no source keeps none.
                         var colorImage = new BitmapImage(new Uri(autoGreyScaleImg.Source.ToString()));
                         autoGreyScaleImg.Source = new FormatConvertedBitmap(colorImage, PixelFormats.Default, null, 0);
                     }

@@ -504,17 +504,15 @@ namespace ObbeLia.Model
             items.Clear();
             printItems.Clear();
 
-            // 풍화암.Value and 연암.Value throw InvalidOperationException if either is null. This
-            // happens before the capacity check, so it applies even when nothing is built.
-            logicService.취수시설.취수펌프장_토공비율(풍화암.Value, 연암.Value);
+            // A cleared 풍화암 or 연암 counts as 0 %.
+            logicService.취수시설.취수펌프장_토공비율(풍화암 ?? 0, 연암 ?? 0);
 
             logicService.취수시설.취수펌프장_방수종류(방수종류);
             // 할증 is turned into a labor rate multiplier. This rate is passed only to the earthwork
             // and structure calculations.
             double rate = RateConvert.LaborRate(할증);
 
-            // Every Value read in this block is guarded only for 시설용량. If 인버터개수 or 한전직영비 is null,
-            // .Value throws InvalidOperationException. When capacity or head is not positive, no
+            // A cleared 인버터개수 or 한전직영비 counts as 0. When capacity or head is not positive, no
             // rows are built, so both lists stay empty but OnReCalculated is still raised.
             if (시설용량 != null && 시설용량 > 0 && 펌프양정 > 0)
             {
@@ -522,7 +520,7 @@ namespace ObbeLia.Model
                 var 구조물공 = logicService.취수시설.취수펌프장_구조물공(시설용량.Value, 말뚝기초, rate);
                 var 건축 = logicService.취수시설.취수펌프장_건축(시설용량.Value);
                 var 기계 = logicService.취수시설.취수펌프장_기계(시설용량.Value, 펌프양정);
-                var 전기 = logicService.취수시설.취수펌프장_전기(시설용량.Value, 펌프양정, 인버터개수.Value, 한전직영비.Value);
+                var 전기 = logicService.취수시설.취수펌프장_전기(시설용량.Value, 펌프양정, 인버터개수 ?? 0, 한전직영비 ?? 0);
                 var 계측 = logicService.취수시설.취수펌프장_계측제어(시설용량.Value);
 
                 // 출력 데이터 가공

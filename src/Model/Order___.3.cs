@@ -218,9 +218,9 @@ namespace ObbeLia.Model
             items.Clear();
             printItems.Clear();
 
-            // 풍화암 and 연암 are read with .Value, so Calc throws if either is null; the ratios and
-            // waterproofing type are passed before any cost item is built.
-            logicService.취수시설.침사지_토공비율(풍화암.Value, 연암.Value);
+            // A cleared 풍화암 or 연암 counts as 0 %; the ratios and waterproofing type are passed
+            // before any cost item is built.
+            logicService.취수시설.침사지_토공비율(풍화암 ?? 0, 연암 ?? 0);
             logicService.취수시설.침사지_방수종류(방수종류);
 
             // The labor rate is derived from the 할증 text and applied to both earthwork and

@@ -476,9 +476,9 @@ namespace ObbeLia.Model
             items.Clear();
             printItems.Clear();
             var laborRate = RateConvert.LaborRate(할증);
-            // This runs before the capacity and head check, so 풍화암 and 연암 must both hold values
-            // even when nothing else is calculated. Its result is not used.
-            logicService.가압장.토공비율(종류, 풍화암.Value, 연암.Value, 방수종류);
+            // This runs before the capacity and head check; a cleared 풍화암 or 연암 counts as 0 %.
+            // Its result is not used.
+            logicService.가압장.토공비율(종류, 풍화암 ?? 0, 연암 ?? 0, 방수종류);
             // The sheet is only built when capacity and head are both positive. Otherwise both
             // lists stay empty and OnReCalculated still fires.
             if (시설용량 != null && 시설용량 > 0 && 양정 != null && 양정 > 0)
@@ -496,9 +496,8 @@ namespace ObbeLia.Model
                 }
                 //=============구조물 공
                 int idx = 0;
-                // This subtotal leaves out 구체배관공 and 기타공, so the "1.2" heading is lower than the
-                // sum of its own printed rows, while line 471 counts the full objItems amount.
-                var subSum = new PrintItem(PrintColors.LightGreen, "1.2", "구조물공", null, null, null, null, objItems.Where(n => n.Name != "구체배관공" && n.Name != "기타공").Sum(n => n.Amount));
+                // This subtotal holds every structure row, 구체배관공 and 기타공 included.
+                var subSum = new PrintItem(PrintColors.LightGreen, "1.2", "구조물공", null, null, null, null, objItems.Sum(n => n.Amount));
                 printItems.Add(subSum);
                 // The structure items are consumed by position: 4 concrete, 1 form, 2 scaffold, 1
                 // shoring, 3 waterproofing, 2 rebar, and 2 piles when 말뚝기초 is set. The order
@@ -638,7 +637,7 @@ namespace ObbeLia.Model
                     printItems.Add(new PrintItem(PrintColors.Green, string.Format("3.{0}", ++i2), item, ""));
                 }
                 //전기
-                var electric = logicService.가압장.전기(시설용량.Value, 양정.Value, 인버터개수.Value, 한전직영비.Value);
+                var electric = logicService.가압장.전기(시설용량.Value, 양정.Value, 인버터개수 ?? 0, 한전직영비 ?? 0);
                 printItems.Add(new PrintItem(PrintColors.Green, "4.", "전기공사", null, null, "㎡", null, electric.Sum(n => n.Amount), null));
                 foreach (var item in electric)
                 {

@@ -403,11 +403,11 @@ namespace ObbeLia.Model
                 else if (정밀여과장치.Any())
                     tmp = 정밀여과장치.First();
 
-                // The smart-network header takes its label from the first two characters of the
-                // first child's title. Rename runs at the top of Calc, so that title is current.
-                // With one-digit numbering, "3.1 스마트미터링" gives "3." and the label becomes "3. 스마트
-                // 관망관리".
-                tmpSmartItem = new PrintItem(PrintColors.Silver, name: "계(스마트 관망관리)", 공종: tmp.Title.Substring(0, 2) + " 스마트 관망관리", amount: 0);
+                // The smart-network header takes its label from the first child's title up to and
+                // including its first dot. Rename runs at the top of Calc, so that title is current.
+                // "3.1 스마트미터링" gives "3." and "10.1 스마트미터링" gives "10.", so the label becomes
+                // "3. 스마트 관망관리" or "10. 스마트 관망관리".
+                tmpSmartItem = new PrintItem(PrintColors.Silver, name: "계(스마트 관망관리)", 공종: tmp.Title.Substring(0, tmp.Title.IndexOf('.') + 1) + " 스마트 관망관리", amount: 0);
                 printItems.Add(tmpSmartItem);
             }
             // This counter numbers only the smart sub-headings inside this print list ("1.", "2."

@@ -201,9 +201,8 @@ namespace ObbeLia.Model
             items.Clear();
             printItems.Clear();
 
-            // Value throws if either rock share is null; it runs before the capacity check, so
-            // even a zero capacity needs both shares.
-            logicService.배수지.토공비율(풍화암.Value, 연암.Value, 방수종류);
+            // A cleared rock share counts as 0 %; it runs before the capacity check.
+            logicService.배수지.토공비율(풍화암 ?? 0, 연암 ?? 0, 방수종류);
 
             var 할증비율 = ObbeLia.Helper.RateConvert.LaborRate(할증);
 

@@ -1126,9 +1126,8 @@ namespace ObbeLia.Model
             {
 
                 // This sets the earthwork ratios inside the logic service before any earthwork
-                // call below uses them. It calls .Value on 풍화암 and 연암, so both must be non-null
-                // once capacity is positive.
-                logicService.정수시설.표준_토공비율(시설용량.Value, 풍화암.Value, 연암.Value, 방수종류);
+                // call below uses them. A cleared 풍화암 or 연암 counts as 0 %.
+                logicService.정수시설.표준_토공비율(시설용량.Value, 풍화암 ?? 0, 연암 ?? 0, 방수종류);
 
                 var tree = logicService.정수시설.표준토공(시설용량.Value, labor);
                 // The first row is the grand total. Its amount is provisional here and is replaced
@@ -1587,7 +1586,7 @@ namespace ObbeLia.Model
                 {
                     // Type t5 is priced with the distribution-reservoir logic rather than the
                     // plant logic. That logic needs its own earthwork ratios set first.
-                    logicService.배수지.토공비율(풍화암.Value, 연암.Value, 방수종류);
+                    logicService.배수지.토공비율(풍화암 ?? 0, 연암 ?? 0, 방수종류);
 
                     // The daily capacity is turned into a 2-hour volume. For example, 24000 ㎥/일 ×
                     // 2 / 24 = 2000.

@@ -715,12 +715,11 @@ namespace ObbeLia.Model
             //1. 기본설정
             double rate = RateConvert.LaborRate(할증);
             // When capacity is null or not positive, the lists stay empty and only the
-            // recalculated event fires. The .Value reads of 풍화암 and 연암 below throw if those inputs
-            // are null.
+            // recalculated event fires. A cleared 풍화암 or 연암 counts as 0 %.
             if (시설용량 > 0)
             {
                 //토공비율 계산
-                logicService.정수시설.완속_토공비율(시설용량.Value, 풍화암.Value, 연암.Value, 방수종류);
+                logicService.정수시설.완속_토공비율(시설용량.Value, 풍화암 ?? 0, 연암 ?? 0, 방수종류);
                 var orderItems = logicService.정수시설.완속토공(시설용량.Value, rate);
                 // The first row is the grand total. Its amount here is only provisional and is
                 // replaced near the end of this method.

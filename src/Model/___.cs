@@ -76,7 +76,8 @@ namespace ObbeLia.Model
                 if (string.Equals(_시설구분, value)) { return; }
                 _시설구분 = value;
                 OnPropertyChanged(nameof(시설구분));
-
+                // A cleared 시설구분 keeps the current 자동화운전수준단계.
+                if (value == null) { return; }
 
                 // 시설구분에 따른 자동화운전수준단계
                 if (value.Contains("급속") || value.Contains("고도"))

@@ -9,11 +9,16 @@ namespace ObbeLia.Report
     public static void AutoscaleControlText(XRControl control)
     {
       float maxWidth = control.SizeF.Width;
-      while (MeasureTextWidthPixels(((XtraReport)control.Report.Report).ReportUnit, control.Text, control.Font) > maxWidth)
+      Font shrunk = null;
+      while (control.Font.Size > 0.1F && MeasureTextWidthPixels(((XtraReport)control.Report.Report).ReportUnit, control.Text, control.Font) > maxWidth)
       {
         // Each pass shrinks the font by 0.1 point and remeasures until the text fits the control
-        // width.
-        control.Font = new Font(control.Font.FontFamily, control.Font.Size - 0.1F, control.Font.Style);
+        // width, or until the next step would leave no size. The font of the pass before, made
+        // here, is disposed; the control's own first font is left alone.
+        var font = new Font(control.Font.FontFamily, control.Font.Size - 0.1F, control.Font.Style);
+        control.Font = font;
+        shrunk?.Dispose();
+        shrunk = font;
       }
     }
 

@@ -532,9 +532,7 @@ namespace ObbeLia.Service
             기타공사_기본값.기존구조물철거_용량 = sheet.Cells["C42"].HasData ? sheet.Cells["C42"].Value.NumericValue : (double?)null;
             기타공사_기본값.기존구조물철거_할증 = sheet.Cells["C43"].HasData ? sheet.Cells["C43"].Value.TextValue : null;
 
-            // 밸브실_종류 is read from C44, directly after 기존구조물철거_할증 in C43, while the other 밸브실
-            // inputs start at C47.
-            기타공사_기본값.밸브실_종류 = sheet.Cells["C44"].HasData ? sheet.Cells["C44"].Value.TextValue : null;
+            기타공사_기본값.밸브실_종류 = sheet.Cells["C46"].HasData ? sheet.Cells["C46"].Value.TextValue : null;
             기타공사_기본값.밸브실_관경 = sheet.Cells["C47"].HasData ? sheet.Cells["C47"].Value.TextValue : null;
             기타공사_기본값.밸브실_가시설 = sheet.Cells["C48"].HasData ? sheet.Cells["C48"].Value.TextValue : null;
             기타공사_기본값.밸브실_할증 = sheet.Cells["C49"].HasData ? sheet.Cells["C49"].Value.TextValue : null;

@@ -31,8 +31,8 @@ namespace ObbeLia.Service
             var sheet = workbook.Worksheets[0];
             var rowCount = sheet.GetUsedRange().RowCount;
             // Cell addresses are A1-style, so i is the sheet row number itself, e.g. i = 5 reads
-            // R5, A5 to L5.
-            for (var i = 1; i < rowCount; i++)
+            // R5, A5 to L5, up to and including the last used row.
+            for (var i = 1; i <= rowCount; i++)
             {
                 var R열 = $"R{i}";
                 var A열 = $"A{i}";

@@ -96,16 +96,16 @@ namespace ObbeLia.Service
             };
 
             worksheet = book.Worksheets["취수펌프장"];
-            // The cell order differs from the class's declaration order. 기타공_건축 comes from C7 and
-            // 기타공_토목 from C13, so match each field by its address, not by its position.
+            // As on the 가압장 and 배수지 sheets, the civil 기타공_토목 comes from C7 and 기타공_건축
+            // from C13.
             this.취수펌프장 = new 취수펌프장
             {
                 구체배관공 = worksheet.Cells["C6"].HasData ? worksheet.Cells["C6"].Value.NumericValue : 0,
-                기타공_건축 = worksheet.Cells["C7"].HasData ? worksheet.Cells["C7"].Value.NumericValue : 0,
+                기타공_토목 = worksheet.Cells["C7"].HasData ? worksheet.Cells["C7"].Value.NumericValue : 0,
                 구내배관공 = worksheet.Cells["C8"].HasData ? worksheet.Cells["C8"].Value.NumericValue : 0,
                 부대공 = worksheet.Cells["C9"].HasData ? worksheet.Cells["C9"].Value.NumericValue : 0,
                 조경공사 = worksheet.Cells["C10"].HasData ? worksheet.Cells["C10"].Value.NumericValue : 0,
-                기타공_토목 = worksheet.Cells["C13"].HasData ? worksheet.Cells["C13"].Value.NumericValue : 0,
+                기타공_건축 = worksheet.Cells["C13"].HasData ? worksheet.Cells["C13"].Value.NumericValue : 0,
             };
 
             worksheet = book.Worksheets["표준정수공정"];

@@ -76,6 +76,12 @@ namespace ObbeLia.Tests
             var excavation = sheet.PrintItems.Where(n => n.Name == "터파기").Select(n => n.Qty.Value).ToArray();
             Assert.Equal(new double[] { 3000, 1800, 1200 }, excavation, (a, b) => System.Math.Abs(a - b) < 1e-6);
             Assert.Equal(12_000, Line(sheet, "1.2.1").Qty.Value, 6);
+
+            // A cleared ratio counts as 0 %.
+            sheet.풍화암 = null;
+            sheet.Calc();
+            excavation = sheet.PrintItems.Where(n => n.Name == "터파기").Select(n => n.Qty.Value).ToArray();
+            Assert.Equal(new double[] { 4800, 0, 1200 }, excavation, (a, b) => System.Math.Abs(a - b) < 1e-6);
         }
 
         [Fact]

@@ -49,6 +49,7 @@ namespace ObbeLia.Tests
             _order.GIS용역대가.Single().용역대가 = 50_000_000;
             chamber.Calc();
 
+            Assert.Equal("제수밸브실", chamber.밸브실);
             Assert.Equal(21_000_000, Amount("계(가물막이)"), 6);
             // 제수밸브실 D300 7,100,000 and its 가시설 2,300,000, × 1.4.
             Assert.Equal(13_160_000, Amount("계(밸브실)"), 6);

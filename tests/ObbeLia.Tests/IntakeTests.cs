@@ -46,8 +46,8 @@ namespace ObbeLia.Tests
 
             Assert.Equal(10_800, Line(pump, "1.1").Qty.Value, 6);
             Assert.Equal("조경공사", Line(pump, "1.5").Name);
-            // 펌프동 110,000,000 and 전기실 40,000,000 with 기타공 6.1 %.
-            Assert.Equal(159_150_000, Line(pump, "2.").Amount.Value, 6);
+            // 펌프동 110,000,000 and 전기실 40,000,000 with the 건축 기타공 5.5 % (C13).
+            Assert.Equal(158_250_000, Line(pump, "2.").Amount.Value, 6);
             Assert.Equal("기타공", Line(pump, "2.3").Name);
             // At H = 30 m, a third of the way from 20 m to 60 m: 취수펌프 107,500,000, 제진기
             // 40,000,000, 밸브 및 배관 50,000,000.
@@ -92,6 +92,27 @@ namespace ObbeLia.Tests
 
             var excavation = pump.PrintItems.Where(n => n.Name == "터파기").Select(n => n.Qty.Value).ToArray();
             Assert.Equal(new double[] { 2700, 1620, 1080 }, excavation, (a, b) => System.Math.Abs(a - b) < 1e-6);
+        }
+
+        [Fact]
+        public void ClearedRockRatioAndElectricInputsCountAsZero()
+        {
+            var basin = Add<Order침사지>("침사지");
+            basin.풍화암 = null;
+            basin.Calc();
+            Assert.Equal(8_400, Line(basin, "1.1").Qty.Value, 6);
+
+            var pump = Add<Order취수펌프장>("취수펌프장");
+            pump.풍화암 = null;
+            pump.연암 = 20;
+            pump.인버터개수 = null;
+            pump.한전직영비 = null;
+            pump.Calc();
+
+            var excavation = pump.PrintItems.Where(n => n.Name == "터파기").Select(n => n.Qty.Value).ToArray();
+            Assert.Equal(new double[] { 4320, 0, 1080 }, excavation, (a, b) => System.Math.Abs(a - b) < 1e-6);
+            // 수변전설비 127,500,000 and 동력제어설비 60,000,000 alone.
+            Assert.Equal(187_500_000, Line(pump, "4.").Amount.Value, 6);
         }
 
         [Fact]

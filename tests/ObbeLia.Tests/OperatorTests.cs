@@ -85,6 +85,11 @@ namespace ObbeLia.Tests
             order.Calc();
             Assert.Equal(new[] { "1.", "2." }, order.PrintItems.Skip(1).Select(n => n.Num));
             Assert.Equal(24_500_000, order.PrintItems[0].Amount);
+
+            // A cleared 시설구분 leaves the sheet empty.
+            order.GetType().GetProperty("시설구분").SetValue(order, null);
+            order.Calc();
+            Assert.Empty(order.PrintItems);
         }
     }
 }

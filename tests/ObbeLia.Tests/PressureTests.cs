@@ -37,6 +37,8 @@ namespace ObbeLia.Tests
             // 5,000 ㎥/일 with 가시설: 터파기 3,000 + 되메우기 1,000 + 잔토처리 2,000 ㎥.
             Assert.Equal(6_000, sheet.PrintItems.Single(n => n.Num == "1.1").Qty.Value, 6);
             Assert.DoesNotContain(sheet.PrintItems, n => n.Name == "말뚝기초");
+            // The 1.2 heading holds its groups and its 구체배관공 and 기타공 rows.
+            Assert.Equal(new[] { "1.2.1", "1.2.2", "1.2.3", "1.2.4", "1.2.5", "1.2.6", "1.2.7", "1.2.8" }.Sum(n => Amount(sheet, n)), Amount(sheet, "1.2"), 6);
             // 펌프동 70,000,000 with 기타공 5.5 %.
             Assert.Equal(73_850_000, Amount(sheet, "2."), 6);
             // At H = 30 m: 가압펌프 80,000,000 and 밸브 및 배관 40,000,000.
@@ -87,6 +89,19 @@ namespace ObbeLia.Tests
             sheet.Calc();
 
             Assert.Empty(sheet.PrintItems);
+        }
+
+        [Fact]
+        public void ClearedRockRatioAndElectricInputsCountAsZero()
+        {
+            var sheet = Add();
+            sheet.풍화암 = null;
+            sheet.인버터개수 = null;
+            sheet.한전직영비 = null;
+            sheet.Calc();
+
+            // 수변전설비 90,000,000 and 동력제어설비 45,000,000 alone.
+            Assert.Equal(135_000_000, Amount(sheet, "4."), 6);
         }
     }
 }

@@ -168,6 +168,21 @@ namespace ObbeLia.Tests
         }
 
         [Fact]
+        public void AClearedRockRatioCountsAsZero()
+        {
+            foreach (var sheet in new IOrder[] { Add<Order표준정수공정>("급속여과공정"), Add<Order완속여과공정>("완속여과공정") })
+            {
+                dynamic inputs = sheet;
+                inputs.연암 = (double?)0;
+                sheet.Calc();
+                var total = sheet.PrintItems.First().Amount.Value;
+                inputs.연암 = (double?)null;
+                sheet.Calc();
+                Assert.Equal(total, sheet.PrintItems.First().Amount.Value, 6);
+            }
+        }
+
+        [Fact]
         public void A완속여과공정UnderFiveHundredKeepsItsTotal()
         {
             var sheet = Add<Order완속여과공정>("완속여과공정");

@@ -55,6 +55,8 @@ namespace ObbeLia.Tests
             Assert.Equal(1.25, rate.노무비할증.Single(n => n.name == "야간할증").value);
             Assert.Equal(8.6, rate.배수지.전기공사);
             Assert.Equal(2.5, rate.집수매거_부대공);
+            Assert.Equal(6.1, rate.취수펌프장.기타공_토목);
+            Assert.Equal(5.5, rate.취수펌프장.기타공_건축);
         }
 
         [Fact]

@@ -713,10 +713,9 @@ namespace ObbeLia.Model
         }
         public string SummaryText(int number = 0)
         {
-            // A number of 0 or less adds no suffix to the label. 시설용량.Value throws
-            // InvalidOperationException if capacity is null.
+            // A number of 0 or less adds no suffix to the label. A cleared capacity prints as empty.
             var n = (number > 0) ? number.ToString() : string.Empty;
-            return $"※ 취수펌프장{n}: Q={시설용량.Value:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%), " +
+            return $"※ 취수펌프장{n}: Q={시설용량:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%), " +
                 $"{가시설}, 말뚝기초({((말뚝기초) ? "있음" : "없음")}), {방수종류}, 인버터:{인버터개수:N0}개, 한전직영비:{한전직영비:N0}m, " +
                 $"양정:{펌프양정:N0}m, 할증:{할증}";
         }

@@ -149,15 +149,14 @@ namespace ObbeLia.Model
 		}
 
 		/// <summary>
-		/// Reads 시설용량.Value, so calling this while capacity is null throws. A number of 0 or less
-		/// omits the suffix.
+		/// A cleared capacity prints as empty. A number of 0 or less omits the suffix.
 		/// </summary>
 		public string SummaryText(int number = 0)
 		{
 			string n = number > 0 ? number.ToString() : string.Empty;
 			return $"※ F/A개량{n}: " +
 $@"
-    «토목» Q={시설용량.Value:N0}㎥/일, {방수종류}
+    «토목» Q={시설용량:N0}㎥/일, {방수종류}
     «기계»  {(역세펌프 ? "역세펌프(있음)" : "역세펌프(없음)")}
     «할증» {할증}";
 		}

@@ -324,10 +324,10 @@ namespace ObbeLia.Model
         {
             string num = number > 0 ? number.ToString() : string.Empty;
 
-            // 시설용량.Value throws when capacity is null. The number suffix is omitted for zero or
+            // A cleared capacity prints as empty. The number suffix is omitted for zero or
             // negative numbers. 말뚝기초 is written back with the same "있음"/"없음" words the constructor
             // reads.
-            return string.Format("※ 침사지{0}: Q={1:N0}㎥/일, 토사({2}%)풍화암({3}%)연암({4}%), {5}, 말뚝기초({6}), {7}, 할증:{8}", num, 시설용량.Value, 토사, 풍화암, 연암, 가시설, 말뚝기초 ? "있음" : "없음", 방수종류, 할증);
+            return string.Format("※ 침사지{0}: Q={1:N0}㎥/일, 토사({2}%)풍화암({3}%)연암({4}%), {5}, 말뚝기초({6}), {7}, 할증:{8}", num, 시설용량, 토사, 풍화암, 연암, 가시설, 말뚝기초 ? "있음" : "없음", 방수종류, 할증);
         }
 
         protected void OnPropertyChanged(string propertyName)

@@ -669,9 +669,8 @@ namespace ObbeLia.Model
         {
             // A number of 0 or less leaves the station label without a suffix.
             var num = number > 0 ? number.ToString() : string.Empty;
-            // 시설용량.Value throws when capacity is null, and the other nullable values print as
-            // empty.
-            return string.Format("※ 가압장{0}: {1}, Q={2:N0}㎥/일, 토사({3}%)풍화암({4}%)연암({5}%),", num, 종류, 시설용량.Value, 토사, 풍화암, 연암) +
+            // Nullable values, a cleared capacity too, print as empty.
+            return string.Format("※ 가압장{0}: {1}, Q={2:N0}㎥/일, 토사({3}%)풍화암({4}%)연암({5}%),", num, 종류, 시설용량, 토사, 풍화암, 연암) +
                 $" 가시설({가시설}), 말뚝기초({(말뚝기초 ? "있음" : "없음")}), {방수종류}," + 
                 string.Format(" 인버터({0:N0}개), 한전직영비({1:N0}m), 펌프양정({2:N0}) 할증({3})", 인버터개수, 한전직영비, 양정, 할증);
         }

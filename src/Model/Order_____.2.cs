@@ -443,8 +443,8 @@ namespace ObbeLia.Model
         {
             // Numbers of zero or less leave the label unnumbered.
             var str = number > 0 ? number.ToString() : string.Empty;
-            // Value throws if the capacity is null.
-            return $"※ 배수지{str}: Q={시설용량.Value:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%)," +
+            // A cleared capacity prints as empty.
+            return $"※ 배수지{str}: Q={시설용량:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%)," +
                 $" 부지정지토공({부지정지토공})" +
                 $", 가시설({가시설})" +
                 $", 말뚝기초({(말뚝기초 ? "있음" : "없음")})" +

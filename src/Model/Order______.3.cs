@@ -1980,7 +1980,7 @@ namespace ObbeLia.Model
 
             // A unit whose option is "없음" is left out. Any other value, including null, is printed
             // with its temporary-works setting and an o/x pile marker.
-            return "※ " + Title + things + ": " + $"\r\n    «토목» Q={시설용량.Value:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%),"
+            return "※ " + Title + things + ": " + $"\r\n    «토목» Q={시설용량:N0}㎥/일, 토사({토사}%)풍화암({풍화암}%)연암({연암}%),"
                     + " " + 방수종류 + ", " + (부지정지토공 == "있음" ? "부지정지토공" : string.Empty) + ","
                     + (착수 != "없음" ? 착수 + "(가시설[" + 착수_가시설 + "],말뚝기초[" + (착수_말뚝기초 ? "o" : "x") + "]), " : "")
                     + (혼화 != "없음" ? 혼화 + "(가시설[" + 혼화_가시설 + "],말뚝기초[" + (혼화_말뚝기초 ? "o" : "x") + "]), " : "")

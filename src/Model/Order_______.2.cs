@@ -963,14 +963,14 @@ namespace ObbeLia.Model
         }
 
         /// <summary>
-        /// A number of 0 or less leaves the title unnumbered. Capacity must not be null, because
-        /// .Value is read. The other nullable values format as empty text.
+        /// A number of 0 or less leaves the title unnumbered. Nullable values, a cleared capacity
+        /// too, format as empty text.
         /// </summary>
         public string SummaryText(int number = 0)
         {
             var numText = number > 0 ? number.ToString() : string.Empty;
 
-            return $"※ 완속여과공정{numText}: " + String.Format("\r\n    «토목» Q={0:N0}㎥/일, 토사({1}%)풍화암({2}%)연암({3}%),", 시설용량.Value, 토사, 풍화암, 연암)
+            return $"※ 완속여과공정{numText}: " + String.Format("\r\n    «토목» Q={0:N0}㎥/일, 토사({1}%)풍화암({2}%)연암({3}%),", 시설용량, 토사, 풍화암, 연암)
                                         + " " + 방수종류 + ", "
                                         + (부지정지토공 == "있음" ? "부지정지토공" : string.Empty) + ","
                                         + (착수 != "없음" ? 착수 + "(가시설[" + 착수_가시설 + "],말뚝기초[" + (착수_말뚝기초 ? "o" : "x") + "]), " : "")

@@ -35,6 +35,10 @@ namespace ObbeLia.Tests
             Assert.Equal(sheet.PrintItems.Where(n => n.Level < 3), infos[0].Items);
             Assert.True(infos[0].Items.Count < sheet.PrintItems.Count);
             Assert.All(infos, n => Assert.True(n.IsFloatQty && n.SubTitleText == "배수지"));
+
+            // A sheet whose capacity is cleared prints its summary with an empty Q.
+            ((Order배수지)sheet).시설용량 = null;
+            Assert.StartsWith("※ 배수지1: Q=㎥/일", OrderPrint.Infos(_screen.Orders, "배수지", 3, true)[0].SummaryText);
         }
     }
 }

@@ -355,11 +355,10 @@ namespace ObbeLia.Model
                 if (item.연장 != null)
                     if (item.연장 > 0)
                     {
-                        // 성토 and 절토 are cast from nullable. Once 연장 is above zero, both must hold
-                        // values, or the cast throws InvalidOperationException.
+                        // A cleared 성토 or 절토 counts as 0 %.
                         var temps = logicService.기타.진입도로((double)item.연장
-                                                            , (double)item.성토
-                                                            , (double)item.절토
+                                                            , item.성토 ?? 0
+                                                            , item.절토 ?? 0
                                                             , rate);
                         // The header amount is temps[0].Amount alone, and exactly three lines are
                         // printed. The road calculation must return at least three lines, or the

@@ -36,6 +36,12 @@ namespace ObbeLia.Tests
             Assert.Equal(3_080_000, Amount("진입도로(절토)"), 6);
             Assert.Equal(8_120_000, Amount("계(진입도로)"), 6);
             Assert.Equal("B=6.0m", _order.PrintItems.Single(n => n.Name == "진입도로").Standard);
+
+            // Clearing 절토 clears 성토 too; both count as 0 %.
+            var road = _order.진입도로.Single();
+            road.절토 = null;
+            road.Calc();
+            Assert.Equal(0, Amount("계(진입도로)"), 6);
         }
 
         [Fact]

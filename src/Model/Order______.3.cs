@@ -1971,8 +1971,7 @@ namespace ObbeLia.Model
 
         /// <summary>
         /// Builds a multi-line text of the inputs. A positive number is appended to the title, so
-        /// several orders can be told apart. .Value throws when capacity is null, so this must only
-        /// be called once capacity is set.
+        /// several orders can be told apart. A cleared capacity prints as empty.
         /// </summary>
         public string SummaryText(int number = 0)
         {

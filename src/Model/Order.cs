@@ -551,7 +551,7 @@ namespace ObbeLia.Model
                     printItems.Add(new PrintItem(PrintColors.White, item, ""));
                 }
                 printItems.Add(new PrintItem(PrintColors.Blush, "1.2", "구조물공", null, null, null, null,
-                    구조물공.Where(n => n.Name != "부대공").Sum(n => n.Amount), null));
+                    구조물공.Where(n => n.Name != "구내배관공" && n.Name != "부대공" && n.Name != "조경공사").Sum(n => n.Amount), null));
                 var 구조물공Count = 0;
                 // The 구조물공 list is sliced by position, not by code. 구조물공Count is the running
                 // offset into it. The expected layout is 4 concrete, 1 formwork, 2 scaffold, 1

@@ -46,6 +46,8 @@ namespace ObbeLia.Tests
 
             Assert.Equal(10_800, Line(pump, "1.1").Qty.Value, 6);
             Assert.Equal("조경공사", Line(pump, "1.5").Name);
+            // The 1.2 heading holds its groups and its 구체배관공 and 기타공 rows, not 1.3 to 1.5.
+            Assert.Equal(pump.PrintItems.Where(n => n.Num != null && n.Num.StartsWith("1.2.")).Sum(n => n.Amount.Value), Line(pump, "1.2").Amount.Value, 6);
             // 펌프동 110,000,000 and 전기실 40,000,000 with the 건축 기타공 5.5 % (C13).
             Assert.Equal(158_250_000, Line(pump, "2.").Amount.Value, 6);
             Assert.Equal("기타공", Line(pump, "2.3").Name);

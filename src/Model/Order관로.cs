@@ -624,7 +624,7 @@ namespace ObbeLia.Model
                 {
                     // Expects at least 10 result rows. Row 0 is printed directly. Rows 1 to 5 are
                     // grouped as 관부설공, rows 6 and 7 as 구조물공, and rows 8 and 9 as 추진기지 및 도달기지. The
-                    // groups are numbered 1 to 5, even though the last variable is called item6.
+                    // groups are numbered 1 to 5.
                     var headItem = new PrintItem(PrintColors.Sky, order.Title, "계", $"{order.공종}, {order.관경_본관}",
                         null, string.Empty, null, orders.Sum(n => n.Amount));
                     var item1 = orders[0];
@@ -653,18 +653,18 @@ namespace ObbeLia.Model
                         printItems.Add(new PrintItem(PrintColors.White, item));
                     }
 
-                    var orders6 = orders.Skip(8).Take(2);
-                    var item6 = new PrintItem(PrintColors.Orange, "5.", "추진기지 및 도달기지", string.Empty,
-                        null, string.Empty, null, orders6.Sum(n => n.Amount));
-                    printItems.Add(item6);
-                    foreach (var item in orders6)
+                    var orders5 = orders.Skip(8).Take(2);
+                    var item5 = new PrintItem(PrintColors.Orange, "5.", "추진기지 및 도달기지", string.Empty,
+                        null, string.Empty, null, orders5.Sum(n => n.Amount));
+                    printItems.Add(item5);
+                    foreach (var item in orders5)
                     {
                         printItems.Add(new PrintItem(PrintColors.White, item));
                     }
 
                     // As in the manual case, the header is replaced by the group total, which
                     // includes the derived 부대공.
-                    headItem.Amount = item1.Amount + item2.Amount + item3.Amount + item4.Amount + item6.Amount;
+                    headItem.Amount = item1.Amount + item2.Amount + item3.Amount + item4.Amount + item5.Amount;
                 }
             }
 

@@ -658,7 +658,6 @@ namespace ObbeLia.Model
                         summary += string.Format("※ 가물막이{0}: {1:N0}m, 할증({2}) \r\n", number2++, item.연장, item.할증);
                     }
             }
-            number2 = 1;
             if (소규모유량수압감시.Any() || 스마트미터링.Any() || 관세척공사.Any() || 자동드레인.Any() || 정밀여과장치.Any())
             {
                 // The group heading is written whenever any smart collection has entries, even if
@@ -914,7 +913,7 @@ namespace ObbeLia.Model
             PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if (propertyChanged == null)
                 return;
-            propertyChanged((object)this, eventArgs);
+            propertyChanged(this, eventArgs);
         }
     }
 }

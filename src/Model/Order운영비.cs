@@ -275,7 +275,7 @@ namespace ObbeLia.Model
 
             var num = number > 0 ? number.ToString() : String.Empty;
 
-            var tempText = "";
+            string tempText;
             if (시설구분.StartsWith("취수") || 시설구분.StartsWith("가압") || 시설구분.StartsWith("배수"))
             {
                 tempText = String.Format("※ {0}{1}: Q={2:N0}㎥/일, 운영인력인건비({3}), {4:N0}%, 송수펌프({5}), 원·정수구입비({6})",

@@ -223,9 +223,7 @@ namespace ObbeLia.Model
             // 토사 is the remainder of 100 after 풍화암 and 연암. For example, 20 and 10 give 70. A null
             // in either input makes 토사 null. Inputs summing above 100 give a negative value, which
             // is not checked.
-            var left = (100 - 풍화암) as double?;
-            var right = 연암;
-            토사 = (left - right) as double?;
+            토사 = 100 - 풍화암 - 연암;
         }
         /// <summary>
         /// [입력] 가시설

@@ -72,8 +72,6 @@ namespace ObbeLia.Service
                 startRow =538;
                 endRow = 626;
             }
-            int UsedRow = workSheet1.GetUsedRange().RowCount;
-            string value;
             double price1 = 0, price2 = 0;
             // Every row in the block is scanned without stopping at the first hit. If two rows
             // have the same 관종 and 관경, the last one wins. If no row matches, or 포장조건 is none of
@@ -255,7 +253,6 @@ namespace ObbeLia.Service
             // of the 일반터파기 block that 신설관로 reads from rows 4 to 92.
             startRow = 21;
             endRow = 39;
-            int UsedRow = workSheet.GetUsedRange().RowCount;
             double price1 = 0;
             // Each row whose C column equals 가배관_관경 adds its own line. Duplicate diameters in that
             // range therefore produce duplicate 가배관 lines, and no match adds none.

@@ -36,7 +36,7 @@ namespace ObbeLia.Controls
 
                 // Deferred through the dispatcher so the source is replaced after the current
                 // property change finishes.
-                autoGreyScaleImg.Dispatcher.BeginInvoke((Action)(() => {
+                autoGreyScaleImg.Dispatcher.BeginInvoke(() => {
                     try
                     {
                         Uri uri;
@@ -54,7 +54,7 @@ namespace ObbeLia.Controls
                         autoGreyScaleImg.OpacityMask = new ImageBrush(colorImage);
                     }
                     catch { }
-                }));
+                });
             }
         }
     }

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace OBDEDOR
 {
 	[GeneratedCode("PropertyChanged.Fody", "3.3.1.0"), StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), DebuggerNonUserCode]
-	internal static class ea
+	internal static class PropertyChangedEventArgsCache
 	{
 		internal static readonly PropertyChangedEventArgs AddOrderCommand = new PropertyChangedEventArgs("AddOrderCommand");
 
